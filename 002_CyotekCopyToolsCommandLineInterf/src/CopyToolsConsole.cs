@@ -219,7 +219,7 @@ namespace Cyotek.CopyTools.CommandLineInterface
       {
         switch (outputFormat)
         {
-          case OutputFormat.Tree:
+          case OutputFormat.List:
             this.PreviewTree(fileOperations);
             break;
 
@@ -233,7 +233,10 @@ namespace Cyotek.CopyTools.CommandLineInterface
       }
 
       this.WriteLine();
-      this.WriteLine("No copy actions identified.");
+      if (fileOperations.Count == 0)
+      {
+        this.WriteLine("No copy actions identified.");
+      }
       this.WriteLine(string.Format(CultureInfo.InvariantCulture, "Directories to create: {0}", directoriesToCreateCount));
       this.WriteLine(string.Format(CultureInfo.InvariantCulture, "Files to copy: {0}", filesToCopyCount));
       this.WriteLine(string.Format(CultureInfo.InvariantCulture, "Files to delete: {0}", filesToDeleteCount));

@@ -1,0 +1,15 @@
+namespace Cyotek.CopyTools.ApplicationServices
+{
+  public enum StatusUpdateMode
+  {
+    Idle,
+
+    Counting,
+
+    Processing,
+
+    Copying,
+
+    Completed
+  }
+}

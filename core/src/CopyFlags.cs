@@ -1,0 +1,20 @@
+using System;
+
+namespace Cyotek.CopyTools
+{
+  [Flags]
+  public enum CopyFlags
+  {
+    None = 0,
+
+    /// <summary>
+    /// Sub-folders are scanned in parallel.
+    /// </summary>
+    MultiThreadedDirectory = 1,
+
+    /// <summary>
+    /// Files and folders in a destination that are not in the source are deleted.
+    /// </summary>
+    Mirror = 2
+  }
+}

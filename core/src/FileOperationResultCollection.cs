@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Cyotek.CopyTools
+{
+  public class FileOperationResultCollection : List<FileOperationResult>
+  {
+  }
+}

@@ -1,0 +1,11 @@
+namespace Cyotek.CopyTools
+{
+  public class LocationDefinition
+  {
+    #region Properties
+
+    public LocationProviderOptions Options { get; set; }
+
+    #endregion
+  }
+}

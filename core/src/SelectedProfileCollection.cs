@@ -1,0 +1,8 @@
+using Cyotek.Collections;
+
+namespace Cyotek.CopyTools
+{
+  public class SelectedProfileCollection : ObservableList<Profile>
+  {
+  }
+}
