@@ -42,6 +42,11 @@ namespace Cyotek.CopyTools
 
       foreach (string source in this.Profile.Source.Locations)
       {
+        if (!Directory.Exists(source))
+        {
+          throw new CopyToolsException(string.Format("The source folder {0} was not found.", source));
+        }
+
         foreach (string destination in this.Profile.Destination.Locations)
         {
           this.BuildFolder(source, destination, filters, result, cancellationToken);

@@ -175,9 +175,13 @@ namespace Cyotek.CopyTools
 
       Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
 
-      using (Stream stream = File.Create(fileName))
+      // The scheduler's worker changes profiles too, so two saves may meet.
+      lock (_serializer)
       {
-        _serializer.Serialize(stream, document);
+        using (Stream stream = File.Create(fileName))
+        {
+          _serializer.Serialize(stream, document);
+        }
       }
 
       this.FileName = fileName;

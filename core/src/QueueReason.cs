@@ -1,0 +1,15 @@
+namespace Cyotek.CopyTools
+{
+  public enum QueueReason
+  {
+    Manual,
+
+    Schedule,
+
+    Startup,
+
+    Shutdown,
+
+    DeviceAdded
+  }
+}

@@ -1,0 +1,20 @@
+// Plain stand-in for the maker's Windows interop: these calls need Windows (power, shutdown and
+// end-session APIs), so here they do nothing.
+using System;
+
+namespace Cyotek.Win32
+{
+  public static class Win32Interop
+  {
+    #region Static Methods
+
+    /// <summary>
+    /// On Windows, keeps the system from sleeping while set.
+    /// </summary>
+    public static void SetSleepBlocked(bool blocked)
+    {
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Cyotek.CopyTools.ApplicationServices;
+using Xunit;
+
+namespace Cyotek.CopyTools.Tests.Core
+{
+  public class ProfileSchedulerTests
+  {
+    private static List<Profile> RunUntil(ProfileScheduler scheduler, int count, Action start)
+    {
+      List<Profile> result;
+      CountdownEvent done;
+
+      result = new List<Profile>();
+      done = new CountdownEvent(count);
+      scheduler.Run += (sender, e) =>
+                       {
+                         result.Add(e.Profile);
+                         done.Signal();
+                       };
+      scheduler.Start();
+      start();
+      Assert.True(done.Wait(10000));
+
+      return result;
+    }
+
+    private static ProfileScheduler CreateScheduler(TestFolder folder, params Profile[] profiles)
+    {
+      ProfileSet set;
+
+      set = new ProfileSet();
+
+      foreach (Profile profile in profiles)
+      {
+        set.Profiles.Add(profile);
+      }
+
+      return new ProfileScheduler(new CopyToolsAppSettings()) { ProfileSet = set };
+    }
+
+    [Fact]
+    public void Enqueue_RunsProfilesInTurnReportingStatus()
+    {
+      using (TestFolder folder = new TestFolder())
+      {
+        Profile first;
+        Profile second;
+        List<StatusUpdateMode> modes;
+
+        folder.Write("source/a.txt", "a");
+        first = folder.CreateProfile("First");
+        second = folder.CreateProfile("Second");
+        second.Destination.Locations[0] = Path.Combine(folder.Root, "second");
+        modes = new List<StatusUpdateMode>();
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, first, second))
+        {
+          scheduler.StatusChanged += (sender, e) => modes.Add(e.UpdateMode);
+
+          Assert.Equal(new[] { first, second }, RunUntil(scheduler, 2, () =>
+                                                                        {
+                                                                          scheduler.Enqueue(first, QueueReason.Manual);
+                                                                          scheduler.Enqueue(second, QueueReason.Manual);
+                                                                        }));
+
+          Assert.Equal(ProfileStatus.Completed, second.Status);
+          Assert.NotNull(first.LastRun);
+          Assert.True(File.Exists(Path.Combine(folder.Root, "second", "a.txt")));
+          Assert.Equal(StatusUpdateMode.Counting, modes[0]);
+          Assert.Contains(StatusUpdateMode.Copying, modes);
+          Assert.Equal(StatusUpdateMode.Completed, modes[modes.Count - 1]);
+        }
+      }
+    }
+
+    [Fact]
+    public void Enabled_HoldsBackDueProfilesUntilSet()
+    {
+      using (TestFolder folder = new TestFolder())
+      {
+        Profile profile;
+
+        profile = folder.CreateProfile();
+        profile.NextRun = DateTime.Now.AddMinutes(-1);
+        profile.Interval = 60;
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        {
+          scheduler.Enabled = false;
+
+          RunUntil(scheduler, 1, () =>
+                                 {
+                                   Thread.Sleep(1500);
+                                   Assert.Equal(ProfileStatus.None, profile.Status);
+                                   scheduler.Enabled = true;
+                                 });
+
+          Assert.Equal(ProfileStatus.Completed, profile.Status);
+          Assert.True(profile.NextRun > DateTime.Now.AddMinutes(58));
+        }
+      }
+    }
+
+    [Fact]
+    public void StartupAndShutdownProfiles_RunWhenAsked()
+    {
+      using (TestFolder folder = new TestFolder())
+      {
+        Profile startup;
+        Profile shutdown;
+        Profile manual;
+
+        startup = folder.CreateProfile();
+        startup.Schedule = ProfileSchedule.Startup;
+        shutdown = folder.CreateProfile();
+        shutdown.Schedule = ProfileSchedule.Shutdown;
+        manual = folder.CreateProfile();
+        manual.Schedule = ProfileSchedule.Shutdown | ProfileSchedule.Startup | ProfileSchedule.Manual;
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, startup, shutdown, manual))
+        {
+          Assert.Equal(new[] { startup }, RunUntil(scheduler, 1, scheduler.RunStartupProfiles));
+        }
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, startup, shutdown, manual))
+        {
+          Assert.Equal(new[] { shutdown }, RunUntil(scheduler, 1, scheduler.RunShutDownProfiles));
+          Assert.Equal(0, scheduler.QueueLength);
+        }
+      }
+    }
+
+    [Fact]
+    public void CancelCurrent_LeavesTheProfileCancelled()
+    {
+      using (TestFolder folder = new TestFolder())
+      {
+        Profile profile;
+
+        folder.Write("source/a.txt", "a");
+        folder.Write("source/b.txt", "b");
+        profile = folder.CreateProfile();
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        {
+          scheduler.StatusChanged += (sender, e) =>
+                                     {
+                                       if (e.UpdateMode == StatusUpdateMode.Copying)
+                                       {
+                                         scheduler.CancelCurrent();
+                                       }
+                                     };
+
+          RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));
+
+          Assert.Equal(ProfileStatus.Cancelled, profile.Status);
+        }
+      }
+    }
+
+    [Fact]
+    public void FailingFile_CompletesWithErrorsAndLogs()
+    {
+      using (TestFolder folder = new TestFolder())
+      {
+        Profile profile;
+
+        profile = folder.CreateProfile();
+
+        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        using (new FileStream(folder.Write("source/locked.txt", "a"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+          RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));
+        }
+
+        Assert.True(profile.CompletedWithErrors);
+        Assert.Contains("Copy failed", File.ReadAllText(profile.LogFileName));
+      }
+    }
+  }
+}
