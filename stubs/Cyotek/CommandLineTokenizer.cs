@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Cyotek
 {
-  public class CommandLineTokenizer
+  public class CommandLineTokenizer : IValueReader
   {
     #region Fields
 
@@ -39,7 +39,7 @@ namespace Cyotek
       return token.Length > 1 && token[0] == '-' ? token.TrimStart('-') : null;
     }
 
-    public bool HasSwitch(string name)
+    public bool GetBoolean(string name)
     {
       return _tokens.Any(token => string.Equals(GetSwitchName(token), name, StringComparison.OrdinalIgnoreCase));
     }

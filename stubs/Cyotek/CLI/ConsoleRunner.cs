@@ -41,7 +41,7 @@ namespace Cyotek.CLI
 
       try
       {
-        if (_commandLine.Tokens.Count == 0 || _commandLine.HasSwitch("?") || _commandLine.HasSwitch("help"))
+        if (_commandLine.Tokens.Count == 0 || _commandLine.GetBoolean("?") || _commandLine.GetBoolean("help"))
         {
           this.ShowHelp();
           result = 1;

@@ -8,10 +8,30 @@ namespace Cyotek.Win32
   {
     #region Static Methods
 
+    public static void LogOffComputer()
+    {
+    }
+
+    public static void RegisterBlockShutdown(IntPtr handle, string reason)
+    {
+    }
+
+    public static void RestartComputer()
+    {
+    }
+
     /// <summary>
     /// On Windows, keeps the system from sleeping while set.
     /// </summary>
     public static void SetSleepBlocked(bool blocked)
+    {
+    }
+
+    public static void ShutdownComputer()
+    {
+    }
+
+    public static void UnregisterBlockShutdown(IntPtr handle)
     {
     }
 

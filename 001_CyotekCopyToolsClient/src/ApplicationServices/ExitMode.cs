@@ -1,0 +1,15 @@
+namespace Cyotek.CopyTools.ApplicationServices
+{
+  public enum ExitMode
+  {
+    Exit,
+
+    LogOff,
+
+    Shutdown,
+
+    Restart,
+
+    StayOpen
+  }
+}

@@ -1,0 +1,33 @@
+namespace Cyotek.CopyTools.ApplicationServices
+{
+  /// <summary>
+  /// What the commands ask of the main window.
+  /// </summary>
+  public interface ICopyToolsApplication
+  {
+    bool IsBusy { get; }
+
+    ProfileScheduler ProfilerRunner { get; set; }
+
+    ProfileSet ProfileSet { get; set; }
+
+    ProfileGroup SelectedProfileGroup { get; set; }
+
+    SelectedProfileCollection SelectedProfiles { get; set; }
+
+    /// <summary>
+    /// Null when the editor was cancelled.
+    /// </summary>
+    Profile CreateProfile();
+
+    Profile DuplicateProfile(Profile profile);
+
+    bool EditProfile(Profile profile);
+
+    void PreviewProfile(Profile profile);
+
+    void ViewLog();
+
+    void ViewLog(string fileName);
+  }
+}

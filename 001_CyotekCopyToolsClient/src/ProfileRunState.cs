@@ -1,0 +1,11 @@
+namespace Cyotek.CopyTools.Client
+{
+  public enum ProfileRunState
+  {
+    Starting,
+
+    Running,
+
+    Suspended
+  }
+}

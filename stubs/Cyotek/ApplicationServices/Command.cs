@@ -1,0 +1,48 @@
+// Stand-in for the maker's application framework: a small working replacement.
+// A command is an action that menus, tool bars and buttons show and run.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Cyotek.ApplicationServices
+{
+  public abstract class Command : IAction
+  {
+    #region Properties
+
+    public virtual bool Checked => false;
+
+    public virtual bool Enabled => true;
+
+    public virtual Image Image => null;
+
+    /// <summary>
+    /// The key the command manager finds the command by.
+    /// </summary>
+    public virtual string Key => this.GetType().Name;
+
+    public virtual Keys ShortcutKeys => Keys.None;
+
+    public abstract string Text { get; }
+
+    public bool Visible { get; set; } = true;
+
+    #endregion
+
+    #region Methods
+
+    /// <summary>
+    /// Does nothing while the command is disabled.
+    /// </summary>
+    public void Execute(CommandSource source)
+    {
+      if (this.Enabled)
+      {
+        this.ExecuteCore();
+      }
+    }
+
+    protected abstract void ExecuteCore();
+
+    #endregion
+  }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the maker's application framework: a small working replacement.
+namespace Cyotek.ApplicationServices
+{
+  public interface IProgressBarCommand
+  {
+    int Value { get; set; }
+  }
+}

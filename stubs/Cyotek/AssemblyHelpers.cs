@@ -1,0 +1,26 @@
+// Stand-in for the maker's assembly helpers: a small working replacement.
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace Cyotek
+{
+  public static class AssemblyHelpers
+  {
+    #region Static Methods
+
+    /// <summary>
+    /// The entry assembly's title, or the caller's when there is no entry assembly (tests).
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetAssemblyTitle()
+    {
+      Assembly assembly;
+
+      assembly = Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly();
+
+      return assembly.GetCustomAttribute<AssemblyTitleAttribute>()?.Title;
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the maker's organization details: a small working replacement.
+namespace Cyotek.ExceptionHandler
+{
+  public static class OrganizationInfo
+  {
+    #region Constants
+
+    public const string ApplicationName = "CopyTools";
+
+    public const string Publisher = "Cyotek";
+
+    #endregion
+  }
+}

@@ -1,0 +1,25 @@
+// Stand-in for the maker's FTP connection profile: a small working replacement, kept as XML by
+// ProfileManagerDialog.
+namespace Cyotek.Net.Ftp.Profiles.Ui
+{
+  public class FtpProfile
+  {
+    #region Properties
+
+    public string Host { get; set; }
+
+    public string Name { get; set; }
+
+    public bool Passive { get; set; }
+
+    public string Password { get; set; }
+
+    public int Port { get; set; } = 21;
+
+    public string RemoteFolder { get; set; }
+
+    public string UserName { get; set; }
+
+    #endregion
+  }
+}

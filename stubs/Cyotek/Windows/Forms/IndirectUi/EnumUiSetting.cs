@@ -1,0 +1,7 @@
+// Stand-in for the maker's settings pages: a small working replacement.
+namespace Cyotek.Windows.Forms.IndirectUi
+{
+  public class EnumUiSetting<T> : UiSetting<T>
+  {
+  }
+}

@@ -1,0 +1,31 @@
+// Stand-in for the maker's settings pages: a small working replacement.
+using System;
+
+namespace Cyotek.Windows.Forms.IndirectUi
+{
+  public abstract class UiSetting
+  {
+    #region Properties
+
+    /// <summary>
+    /// Starts a new block of settings.
+    /// </summary>
+    public bool BreakBefore { get; set; }
+
+    /// <summary>
+    /// The name of the settings property the value is saved to.
+    /// </summary>
+    public string Name { get; set; }
+
+    /// <summary>
+    /// When set, saves the value in place of writing it to the settings property.
+    /// </summary>
+    public Action<UiSetting> SaveSettingAction { get; set; }
+
+    public string Text { get; set; }
+
+    public abstract object UntypedValue { get; set; }
+
+    #endregion
+  }
+}
