@@ -21,6 +21,7 @@ namespace Cyotek.CopyTools.Tests
       this.Source = Path.Combine(this.Root, "source");
       this.Destination = Path.Combine(this.Root, "destination");
       Directory.CreateDirectory(this.Source);
+      Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.Root);
       SettingsKey.DefaultSettings = new SettingsKey();
       new CopyToolsAppSettings().LogPath = Path.Combine(this.Root, "logs");
     }

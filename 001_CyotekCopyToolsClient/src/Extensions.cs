@@ -7,7 +7,7 @@ using Cyotek.ApplicationServices.Windows.Forms.Settings;
 using Cyotek.CopyTools.ApplicationServices;
 using Cyotek.CopyTools.Commands;
 using Cyotek.CopyTools.Editors;
-using Cyotek.CopyTools.Properties;
+using Cyotek.CopyTools.Client.Properties;
 using Cyotek.Windows.Forms;
 using Cyotek.Windows.Forms.IndirectUi;
 using Application = System.Windows.Forms.Application;

@@ -1380,7 +1380,7 @@ namespace Cyotek.CopyTools.Client
     {
       // The scheduler is enabled only if a profile set loaded and nothing is already running.
       // Enabling it raises EnabledChanged, which leads to OnIsSuspendedChanged.
-      if (this._profiles != null && !this._profileScheduler.IsRunning)
+      if (this._profiles != null && !this._profileScheduler.IsBusy)
       {
         this._profileScheduler.Enabled = !((IValueReader)ServiceManager.Current.CommandLine).GetBoolean(CommandLineArguments.StartSchedulerPaused);
       }

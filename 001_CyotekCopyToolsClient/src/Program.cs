@@ -64,7 +64,11 @@ namespace Cyotek.CopyTools.Client
       Cyotek.SettingsKey.DefaultSettings = new RegistrySettingsKey();
 
       // Settings use the registry key set on the line above, so that assignment must come first.
+      // The logging session clears the log at start and cuts it to size at the end, as the
+      // command-line runner's does.
+      Persistence.Session.Initialize();
       ServicesApplication.Initialize(typeof(MainForm), startupMode, new CopyToolsAppSettings(), ConfigureApplication);
+      Persistence.Session.Save();
     }
     #endregion
   }

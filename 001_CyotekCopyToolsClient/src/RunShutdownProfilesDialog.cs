@@ -22,7 +22,7 @@ namespace Cyotek.CopyTools.Client
       : this()
     {
       // Maps the requested exit mode onto its radio button; any other value keeps the designer
-      // default, Shutdown PC.
+      // default, Shutdown PC. Exit closes the owner, as staying open does.
       switch (exitMode)
       {
         case ExitMode.Restart:
@@ -34,6 +34,7 @@ namespace Cyotek.CopyTools.Client
         case ExitMode.Shutdown:
           this.radioButton3.Checked = true;
           break;
+        case ExitMode.Exit:
         case ExitMode.StayOpen:
           this.radioButton4.Checked = true;
           break;

@@ -101,7 +101,7 @@ namespace Cyotek.CopyTools
       bool destinationExists;
 
       cancellationToken.ThrowIfCancellationRequested();
-      this.OnBuildProgress(new FileOperationProgressEventArgs(source));
+      this.OnBuildProgress(new FileOperationProgressEventArgs());
 
       destinationExists = Directory.Exists(destination);
 

@@ -7,9 +7,6 @@ namespace Cyotek.CopyTools
   {
     None = 0,
 
-    /// <summary>
-    /// Sub-folders are scanned in parallel.
-    /// </summary>
     MultiThreadedDirectory = 1,
 
     /// <summary>

@@ -8,13 +8,9 @@ namespace Cyotek.CopyTools
   [Serializable]
   public class CopyToolsException : Exception
   {
-    #region Constructors
-
     public CopyToolsException(string message)
       : base(message)
     {
     }
-
-    #endregion
   }
 }

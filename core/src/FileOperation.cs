@@ -2,8 +2,6 @@ namespace Cyotek.CopyTools
 {
   public class FileOperation
   {
-    #region Constructors
-
     public FileOperation(Operation operation, string source, string destination, OperationReason reason)
     {
       this.Operation = operation;
@@ -11,10 +9,6 @@ namespace Cyotek.CopyTools
       this.Destination = destination;
       this.Reason = reason;
     }
-
-    #endregion
-
-    #region Properties
 
     public string Destination { get; }
 
@@ -26,7 +20,5 @@ namespace Cyotek.CopyTools
     /// Null for a deletion or removal, which only has a destination.
     /// </summary>
     public string Source { get; }
-
-    #endregion
   }
 }

@@ -2,8 +2,6 @@ namespace Cyotek.CopyTools
 {
   public static class FileOperationExtensions
   {
-    #region Static Methods
-
     /// <summary>
     /// Describes the operation as done, for example "Copied a.txt to b.txt".
     /// </summary>
@@ -32,7 +30,5 @@ namespace Cyotek.CopyTools
 
       return result;
     }
-
-    #endregion
   }
 }

@@ -2,24 +2,10 @@ using System;
 
 namespace Cyotek.CopyTools
 {
+  /// <summary>
+  /// Raised as each folder is scanned.
+  /// </summary>
   public class FileOperationProgressEventArgs : EventArgs
   {
-    #region Constructors
-
-    public FileOperationProgressEventArgs(string path)
-    {
-      this.Path = path;
-    }
-
-    #endregion
-
-    #region Properties
-
-    /// <summary>
-    /// The folder being scanned.
-    /// </summary>
-    public string Path { get; }
-
-    #endregion
   }
 }

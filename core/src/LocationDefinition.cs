@@ -2,10 +2,6 @@ namespace Cyotek.CopyTools
 {
   public class LocationDefinition
   {
-    #region Properties
-
     public LocationProviderOptions Options { get; set; }
-
-    #endregion
   }
 }

@@ -4,19 +4,11 @@ namespace Cyotek.CopyTools
 {
   public class ProfileEventArgs : EventArgs
   {
-    #region Constructors
-
     public ProfileEventArgs(Profile profile)
     {
       this.Profile = profile;
     }
 
-    #endregion
-
-    #region Properties
-
     public Profile Profile { get; }
-
-    #endregion
   }
 }

@@ -4,19 +4,11 @@ namespace Cyotek.CopyTools
 {
   public class ProfileGroupEventArgs : EventArgs
   {
-    #region Constructors
-
     public ProfileGroupEventArgs(ProfileGroup profileGroup)
     {
       this.ProfileGroup = profileGroup;
     }
 
-    #endregion
-
-    #region Properties
-
     public ProfileGroup ProfileGroup { get; }
-
-    #endregion
   }
 }

@@ -5,20 +5,12 @@ namespace Cyotek.CopyTools
   /// </summary>
   public class ProfilePropertyChangedEventArgs : ProfileEventArgs
   {
-    #region Constructors
-
     public ProfilePropertyChangedEventArgs(Profile profile, string propertyName)
       : base(profile)
     {
       this.PropertyName = propertyName;
     }
 
-    #endregion
-
-    #region Properties
-
     public string PropertyName { get; }
-
-    #endregion
   }
 }

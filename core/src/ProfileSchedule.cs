@@ -14,9 +14,6 @@ namespace Cyotek.CopyTools
 
     Shutdown = 2,
 
-    /// <summary>
-    /// The profile runs only when asked.
-    /// </summary>
     Manual = 4
   }
 }

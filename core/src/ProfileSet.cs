@@ -75,9 +75,6 @@ namespace Cyotek.CopyTools
 
     #region Methods
 
-    /// <summary>
-    /// Tells whether the file exists and is a profile set.
-    /// </summary>
     public static bool IsProject(string fileName)
     {
       bool result;

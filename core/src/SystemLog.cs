@@ -33,9 +33,6 @@ namespace Cyotek.CopyTools
       Write(FileName, message);
     }
 
-    /// <summary>
-    /// Writes to the log and to the profile's own log.
-    /// </summary>
     public static void RaiseLogEvent(Profile profile, string message)
     {
       Write(FileName, profile.Name + ": " + message);

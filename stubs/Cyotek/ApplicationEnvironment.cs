@@ -7,8 +7,6 @@ namespace Cyotek
 {
   public static class ApplicationEnvironment
   {
-    #region Properties
-
     /// <summary>
     /// &lt;application data&gt;/Cyotek/&lt;entry assembly's product&gt;, created when missing.
     /// </summary>
@@ -26,7 +24,5 @@ namespace Cyotek
         return path;
       }
     }
-
-    #endregion
   }
 }

@@ -6,8 +6,6 @@ namespace Cyotek
 {
   public static class AssemblyHelpers
   {
-    #region Static Methods
-
     /// <summary>
     /// The entry assembly's title, or the caller's when there is no entry assembly (tests).
     /// </summary>
@@ -20,7 +18,5 @@ namespace Cyotek
 
       return assembly.GetCustomAttribute<AssemblyTitleAttribute>()?.Title;
     }
-
-    #endregion
   }
 }

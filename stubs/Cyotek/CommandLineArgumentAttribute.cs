@@ -10,14 +10,10 @@ namespace Cyotek
   [AttributeUsage(AttributeTargets.Property)]
   public sealed class CommandLineArgumentAttribute : Attribute
   {
-    #region Properties
-
     public int Index { get; set; }
 
     public string Name { get; set; }
 
     public string ShortName { get; set; }
-
-    #endregion
   }
 }

@@ -7,8 +7,6 @@ namespace Cyotek
 {
   public static class EnumExtensions
   {
-    #region Static Methods
-
     /// <summary>
     /// Returns the text of the value's Description attribute, or its name when it has none.
     /// </summary>
@@ -22,7 +20,5 @@ namespace Cyotek
 
       return attribute != null ? attribute.Description : value.ToString();
     }
-
-    #endregion
   }
 }

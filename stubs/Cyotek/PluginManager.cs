@@ -19,9 +19,6 @@ namespace Cyotek
 
     #region Properties
 
-    /// <summary>
-    /// The existing folders added so far, as full paths.
-    /// </summary>
     public static IList<string> Paths => _paths;
 
     #endregion

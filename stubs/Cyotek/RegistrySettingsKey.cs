@@ -6,13 +6,7 @@ namespace Cyotek
 {
   public class RegistrySettingsKey : SettingsKey
   {
-    #region Constants
-
     private const string KeyName = @"Software\Cyotek\Settings";
-
-    #endregion
-
-    #region Methods
 
     public override string GetValue(string name, string defaultValue)
     {
@@ -29,7 +23,5 @@ namespace Cyotek
         key.SetValue(name, value ?? string.Empty);
       }
     }
-
-    #endregion
   }
 }

@@ -16,9 +16,6 @@ namespace Cyotek
 
     #region Properties
 
-    /// <summary>
-    /// The store that every settings object reads and writes.
-    /// </summary>
     public static SettingsKey DefaultSettings
     {
       get { return _defaultSettings; }

@@ -5,8 +5,6 @@ namespace Cyotek
 {
   public static class StringBuilderCache
   {
-    #region Static Methods
-
     public static StringBuilder Acquire(int capacity)
     {
       return new StringBuilder(capacity);
@@ -16,7 +14,5 @@ namespace Cyotek
     {
       return builder.ToString();
     }
-
-    #endregion
   }
 }

@@ -3,8 +3,6 @@ namespace Cyotek
 {
   public static class ValueExtensions
   {
-    #region Static Methods
-
     /// <summary>
     /// True when the value lies within the bounds, both included.
     /// </summary>
@@ -17,7 +15,5 @@ namespace Cyotek
     {
       return value.Length > length ? value.Substring(0, length) : value;
     }
-
-    #endregion
   }
 }

@@ -11,16 +11,14 @@ namespace Cyotek.CopyTools.Tests.Core
   {
     private static List<Profile> RunUntil(ProfileScheduler scheduler, int count, Action start)
     {
-      List<Profile> result;
-      CountdownEvent done;
+      List<Profile> result = new List<Profile>();
+      CountdownEvent done = new CountdownEvent(count);
 
-      result = new List<Profile>();
-      done = new CountdownEvent(count);
       scheduler.Run += (sender, e) =>
-                       {
-                         result.Add(e.Profile);
-                         done.Signal();
-                       };
+      {
+        result.Add(e.Profile);
+        done.Signal();
+      };
       scheduler.Start();
       start();
       Assert.True(done.Wait(10000));
@@ -28,11 +26,9 @@ namespace Cyotek.CopyTools.Tests.Core
       return result;
     }
 
-    private static ProfileScheduler CreateScheduler(TestFolder folder, params Profile[] profiles)
+    private static ProfileScheduler CreateScheduler(params Profile[] profiles)
     {
-      ProfileSet set;
-
-      set = new ProfileSet();
+      ProfileSet set = new ProfileSet();
 
       foreach (Profile profile in profiles)
       {
@@ -47,33 +43,30 @@ namespace Cyotek.CopyTools.Tests.Core
     {
       using (TestFolder folder = new TestFolder())
       {
-        Profile first;
-        Profile second;
-        List<StatusUpdateMode> modes;
+        List<StatusUpdateMode> modes = new List<StatusUpdateMode>();
+        Profile first = folder.CreateProfile("First");
+        Profile second = folder.CreateProfile("Second");
 
         folder.Write("source/a.txt", "a");
-        first = folder.CreateProfile("First");
-        second = folder.CreateProfile("Second");
         second.Destination.Locations[0] = Path.Combine(folder.Root, "second");
-        modes = new List<StatusUpdateMode>();
 
-        using (ProfileScheduler scheduler = CreateScheduler(folder, first, second))
+        using (ProfileScheduler scheduler = CreateScheduler(first, second))
         {
           scheduler.StatusChanged += (sender, e) => modes.Add(e.UpdateMode);
 
           Assert.Equal(new[] { first, second }, RunUntil(scheduler, 2, () =>
-                                                                        {
-                                                                          scheduler.Enqueue(first, QueueReason.Manual);
-                                                                          scheduler.Enqueue(second, QueueReason.Manual);
-                                                                        }));
-
-          Assert.Equal(ProfileStatus.Completed, second.Status);
-          Assert.NotNull(first.LastRun);
-          Assert.True(File.Exists(Path.Combine(folder.Root, "second", "a.txt")));
-          Assert.Equal(StatusUpdateMode.Counting, modes[0]);
-          Assert.Contains(StatusUpdateMode.Copying, modes);
-          Assert.Equal(StatusUpdateMode.Completed, modes[modes.Count - 1]);
+          {
+            scheduler.Enqueue(first, QueueReason.Manual);
+            scheduler.Enqueue(second, QueueReason.Manual);
+          }));
         }
+
+        Assert.Equal(ProfileStatus.Completed, second.Status);
+        Assert.NotNull(first.LastRun);
+        Assert.True(File.Exists(Path.Combine(folder.Root, "second", "a.txt")));
+        Assert.Equal(StatusUpdateMode.Counting, modes[0]);
+        Assert.Contains(StatusUpdateMode.Copying, modes);
+        Assert.Equal(StatusUpdateMode.Completed, modes[modes.Count - 1]);
       }
     }
 
@@ -82,26 +75,25 @@ namespace Cyotek.CopyTools.Tests.Core
     {
       using (TestFolder folder = new TestFolder())
       {
-        Profile profile;
+        Profile profile = folder.CreateProfile();
 
-        profile = folder.CreateProfile();
         profile.NextRun = DateTime.Now.AddMinutes(-1);
         profile.Interval = 60;
 
-        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        using (ProfileScheduler scheduler = CreateScheduler(profile))
         {
           scheduler.Enabled = false;
 
           RunUntil(scheduler, 1, () =>
-                                 {
-                                   Thread.Sleep(1500);
-                                   Assert.Equal(ProfileStatus.None, profile.Status);
-                                   scheduler.Enabled = true;
-                                 });
-
-          Assert.Equal(ProfileStatus.Completed, profile.Status);
-          Assert.True(profile.NextRun > DateTime.Now.AddMinutes(58));
+          {
+            Thread.Sleep(1500);
+            Assert.Equal(ProfileStatus.None, profile.Status);
+            scheduler.Enabled = true;
+          });
         }
+
+        Assert.Equal(ProfileStatus.Completed, profile.Status);
+        Assert.True(profile.NextRun > DateTime.Now.AddMinutes(58));
       }
     }
 
@@ -110,23 +102,20 @@ namespace Cyotek.CopyTools.Tests.Core
     {
       using (TestFolder folder = new TestFolder())
       {
-        Profile startup;
-        Profile shutdown;
-        Profile manual;
+        Profile startup = folder.CreateProfile();
+        Profile shutdown = folder.CreateProfile();
+        Profile manual = folder.CreateProfile();
 
-        startup = folder.CreateProfile();
         startup.Schedule = ProfileSchedule.Startup;
-        shutdown = folder.CreateProfile();
         shutdown.Schedule = ProfileSchedule.Shutdown;
-        manual = folder.CreateProfile();
         manual.Schedule = ProfileSchedule.Shutdown | ProfileSchedule.Startup | ProfileSchedule.Manual;
 
-        using (ProfileScheduler scheduler = CreateScheduler(folder, startup, shutdown, manual))
+        using (ProfileScheduler scheduler = CreateScheduler(startup, shutdown, manual))
         {
           Assert.Equal(new[] { startup }, RunUntil(scheduler, 1, scheduler.RunStartupProfiles));
         }
 
-        using (ProfileScheduler scheduler = CreateScheduler(folder, startup, shutdown, manual))
+        using (ProfileScheduler scheduler = CreateScheduler(startup, shutdown, manual))
         {
           Assert.Equal(new[] { shutdown }, RunUntil(scheduler, 1, scheduler.RunShutDownProfiles));
           Assert.Equal(0, scheduler.QueueLength);
@@ -139,26 +128,25 @@ namespace Cyotek.CopyTools.Tests.Core
     {
       using (TestFolder folder = new TestFolder())
       {
-        Profile profile;
+        Profile profile = folder.CreateProfile();
 
         folder.Write("source/a.txt", "a");
         folder.Write("source/b.txt", "b");
-        profile = folder.CreateProfile();
 
-        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        using (ProfileScheduler scheduler = CreateScheduler(profile))
         {
           scheduler.StatusChanged += (sender, e) =>
-                                     {
-                                       if (e.UpdateMode == StatusUpdateMode.Copying)
-                                       {
-                                         scheduler.CancelCurrent();
-                                       }
-                                     };
+          {
+            if (e.UpdateMode == StatusUpdateMode.Copying)
+            {
+              scheduler.CancelCurrent();
+            }
+          };
 
           RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));
-
-          Assert.Equal(ProfileStatus.Cancelled, profile.Status);
         }
+
+        Assert.Equal(ProfileStatus.Cancelled, profile.Status);
       }
     }
 
@@ -167,11 +155,9 @@ namespace Cyotek.CopyTools.Tests.Core
     {
       using (TestFolder folder = new TestFolder())
       {
-        Profile profile;
+        Profile profile = folder.CreateProfile();
 
-        profile = folder.CreateProfile();
-
-        using (ProfileScheduler scheduler = CreateScheduler(folder, profile))
+        using (ProfileScheduler scheduler = CreateScheduler(profile))
         using (new FileStream(folder.Write("source/locked.txt", "a"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
         {
           RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));

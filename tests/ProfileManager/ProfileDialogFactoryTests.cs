@@ -34,7 +34,7 @@ namespace Cyotek.CopyTools.Tests.ProfileManager
         if (editor != null)
         {
           Application.Idle -= fillEditor;
-          editor.Controls.Find("nameTextBox", true)[0].Text = name;
+          ((FtpProfile)((PropertyGrid)editor.Controls.Find("propertyGrid", true)[0]).SelectedObject).Name = name;
           ((Button)editor.AcceptButton).PerformClick();
         }
       };

@@ -1,8 +1,5 @@
 namespace Cyotek.CopyTools.ApplicationServices
 {
-  /// <summary>
-  /// What the commands ask of the main window.
-  /// </summary>
   public interface ICopyToolsApplication
   {
     bool IsBusy { get; }

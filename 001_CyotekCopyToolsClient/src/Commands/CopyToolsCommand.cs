@@ -4,9 +4,6 @@ using Cyotek.CopyTools.ApplicationServices;
 
 namespace Cyotek.CopyTools.Commands
 {
-  /// <summary>
-  /// The base of the program's own commands, which act on the main window's profiles.
-  /// </summary>
   public abstract class CopyToolsCommand : Command
   {
     #region Properties

@@ -45,5 +45,201 @@ namespace Cyotek.CopyTools.Client.Properties
         resourceCulture = value;
       }
     }
+
+    private static string GetString([global::System.Runtime.CompilerServices.CallerMemberName] string name = null) {
+      return ResourceManager.GetString(name, resourceCulture);
+    }
+
+    internal static string ActivityStatusButtonName => GetString();
+
+    internal static string ApplicationExitConfirmationMessage => GetString();
+
+    internal static string ApplicationExitConfirmationTitle => GetString();
+
+    internal static string ArgumentException_ContinueOperation => GetString();
+
+    internal static string BusyOverlayDescription => GetString();
+
+    internal static string CarbonCopyPrefix => GetString();
+
+    internal static string CategoriesContextMenuName => GetString();
+
+    internal static string CommandBars_CreateContextMenu_JobTitle => GetString();
+
+    internal static string CommandBars_CreateEditMenu_Edit => GetString();
+
+    internal static string CommandBars_CreateFileMenu_File => GetString();
+
+    internal static string CommandBars_CreateFileMenu_View => GetString();
+
+    internal static string CommandBars_CreateFileMenu_View_Description => GetString();
+
+    internal static string CommandBars_CreateJobContextMenu_GroupTitle => GetString();
+
+    internal static string CommandBars_CreateToolsMenu_Tools => GetString();
+
+    internal static string CommandBars_CreateTrayMenu_NotifyIcon => GetString();
+
+    internal static string CommandBars_CreateViewMenu_Bars => GetString();
+
+    internal static string CommandBars_CreateViewMenu_View => GetString();
+
+    internal static string CONFIGURATION_TOOLBAR => GetString();
+
+    internal static string CopyInProgressShutdownReason => GetString();
+
+    internal static string CreateProfileDialogTitle => GetString();
+
+    internal static string CreatingLogViewerStatus => GetString();
+
+    internal static string DriveAddedMessage => GetString();
+
+    internal static string ErrorsOverlayDescription => GetString();
+
+    internal static string FiltersOptionPageDescription => GetString();
+
+    internal static string FiltersOptionPageName => GetString();
+
+    internal static string GROUP_COLORS => GetString();
+
+    internal static string GROUP_DISPLAY => GetString();
+
+    internal static string GROUP_GENERAL => GetString();
+
+    internal static string GROUP_LOGGING => GetString();
+
+    internal static string GROUP_MAINWINDOW_DESCRIPTION => GetString();
+
+    internal static string GROUP_MAINWINDOW_TITLE => GetString();
+
+    internal static string GROUP_PROGRESS => GetString();
+
+    internal static string GROUP_TOOLS => GetString();
+
+    internal static string GROUP_VIEWER => GetString();
+
+    internal static string InvalidStructuredDataException => GetString();
+
+    internal static string LogFileNameOfTheDay => GetString();
+
+    internal static string ModifyProfileDialogTitle => GetString();
+
+    internal static string OptionDialogName => GetString();
+
+    internal static string PAGE_DESCRIPTION_GENERAL => GetString();
+
+    internal static string PAGE_DESCRIPTION_PROGRESS => GetString();
+
+    internal static string PAGE_DESCRIPTION_TOOLS => GetString();
+
+    internal static string PAGE_DESCRIPTION_VIEWER => GetString();
+
+    internal static string ProfileAvailabilityStateChangedMessageFormat => GetString();
+
+    internal static string ProfileAvailabilityStateChangedMessageFormat_Available => GetString();
+
+    internal static string ProfileAvailabilityStateChangedMessageFormat_NotAvailable => GetString();
+
+    internal static string ProfileCountPluralSuffix => GetString();
+
+    internal static string ProfileCountStatusFormat => GetString();
+
+    internal static string ProfileCountStatusLabelName => GetString();
+
+    internal static string ProfileFailedBalloonMessageFormat => GetString();
+
+    internal static string ProfileFailedBalloonTitle => GetString();
+
+    internal static string ProfilesContextMenuName => GetString();
+
+    internal static string RunStateStatusButtonName => GetString();
+
+    internal static string SchedulerExceptionDialogMessageFormat => GetString();
+
+    internal static string SchedulerExceptionDialogTitle => GetString();
+
+    internal static string SchedulerStatusButtonName => GetString();
+
+    internal static string SETTING_NAME_CLEAR_LOG_ON_STARTUP => GetString();
+
+    internal static string SETTING_NAME_COMPARE_COMMANDLINE => GetString();
+
+    internal static string SETTING_NAME_LOGPATH => GetString();
+
+    internal static string SETTING_NAME_MAXLOGSIZE => GetString();
+
+    internal static string SETTING_TITLE_COMPARE => GetString();
+
+    internal static string SETTING_TITLE_COPY_COLOR => GetString();
+
+    internal static string SETTING_TITLE_DELETE_COLOR => GetString();
+
+    internal static string SETTING_TITLE_EXITCLOSED => GetString();
+
+    internal static string SETTING_TITLE_FILENAMES => GetString();
+
+    internal static string SETTING_TITLE_PREVENT_SLEEP => GetString();
+
+    internal static string SETTING_TITLE_PROGRESS => GetString();
+
+    internal static string SETTING_TITLE_REGISTERSTARTUP => GetString();
+
+    internal static string SETTING_TITLE_RUNSHUTDOWN => GetString();
+
+    internal static string SETTING_TITLE_SHELL_ICONS => GetString();
+
+    internal static string SETTING_TITLE_SHOW_SPLASH => GetString();
+
+    internal static string SETTING_TITLE_STARTMINIMIZED => GetString();
+
+    internal static string SETTING_TITLE_STARTUPDELAY => GetString();
+
+    internal static string SETTING_TITLE_TASK_PRIORITY => GetString();
+
+    internal static string SETTING_TITLE_WAKEUPDELAY => GetString();
+
+    internal static string SETTING_TITLE_WINDOW_TEXT => GetString();
+
+    internal static string ShutdownBlockedTitle => GetString();
+
+    internal static string STATUS_COPYING => GetString();
+
+    internal static string STATUS_STOPPED => GetString();
+
+    internal static string StatusText_Starting => GetString();
+
+    internal static string StatusText_Suspended => GetString();
+
+    internal static string StatusTextFormat_Counting => GetString();
+
+    internal static string StatusTextFormat_Processing => GetString();
+
+    internal static string SuspendedOverlayDescription => GetString();
+
+    internal static string TEXT_READY => GetString();
+
+    internal static string TEXT_REGISTRY_WRITE_FAILED => GetString();
+
+    internal static string TitleBarTextFormat_Copying => GetString();
+
+    internal static string TitleBarTextFormat_Counting => GetString();
+
+    internal static string TitleBarTextFormat_FriendlyStatus_Copied => GetString();
+
+    internal static string TitleBarTextFormat_FriendlyStatus_Moved => GetString();
+
+    internal static string TitleBarTextFormat_FriendlyStatusChars_Copied => GetString();
+
+    internal static string TitleBarTextFormat_FriendlyStatusChars_Moved => GetString();
+
+    internal static string TitleBarTextFormat_Processing => GetString();
+
+    internal static string TitlePercentSeparator => GetString();
+
+    internal static string TrayTextPercentFormat => GetString();
+
+    internal static string TrayTextSuspended => GetString();
+
+    internal static string TrayTextWorking => GetString();
   }
 }

@@ -57,8 +57,6 @@ namespace Cyotek.CopyTools.ApplicationServices
 
     public bool ShowCopyProgressInWindowTitle { get => this.GetValue(true); set => this.SetValue(value); }
 
-    public bool ShowSplashScreen { get => this.GetValue(false); set => this.SetValue(value); }
-
     public bool StartMinimized { get => this.GetValue(false); set => this.SetValue(value); }
 
     /// <summary>
@@ -90,7 +88,7 @@ namespace Cyotek.CopyTools.ApplicationServices
     {
       DriveInfo drive;
 
-      this.OnDiskCheckStarted(EventArgs.Empty);
+      this.DiskCheckStarted?.Invoke(this, EventArgs.Empty);
 
       try
       {
@@ -98,7 +96,7 @@ namespace Cyotek.CopyTools.ApplicationServices
 
         if (drive.AvailableFreeSpace < bytes)
         {
-          this.OnDiskSpaceWaitStarted(EventArgs.Empty);
+          this.DiskSpaceWaitStarted?.Invoke(this, EventArgs.Empty);
 
           while (drive.AvailableFreeSpace < bytes)
           {
@@ -108,32 +106,12 @@ namespace Cyotek.CopyTools.ApplicationServices
           }
         }
 
-        this.OnDiskCheckComplete(EventArgs.Empty);
+        this.DiskCheckComplete?.Invoke(this, EventArgs.Empty);
       }
       catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException)
       {
-        this.OnDiskError(EventArgs.Empty);
+        this.DiskError?.Invoke(this, EventArgs.Empty);
       }
-    }
-
-    protected virtual void OnDiskCheckComplete(EventArgs e)
-    {
-      this.DiskCheckComplete?.Invoke(this, e);
-    }
-
-    protected virtual void OnDiskCheckStarted(EventArgs e)
-    {
-      this.DiskCheckStarted?.Invoke(this, e);
-    }
-
-    protected virtual void OnDiskError(EventArgs e)
-    {
-      this.DiskError?.Invoke(this, e);
-    }
-
-    protected virtual void OnDiskSpaceWaitStarted(EventArgs e)
-    {
-      this.DiskSpaceWaitStarted?.Invoke(this, e);
     }
 
     #endregion

@@ -60,9 +60,6 @@ namespace Cyotek.CopyTools.ApplicationServices
 
     public event EventHandler QueueChanged;
 
-    /// <summary>
-    /// Raised after a profile ran, with its status set.
-    /// </summary>
     public event EventHandler<ProfileEventArgs> Run;
 
     public event EventHandler<ProfileStatusEventArgs> StatusChanged;
@@ -112,9 +109,6 @@ namespace Cyotek.CopyTools.ApplicationServices
 
     #region Methods
 
-    /// <summary>
-    /// Stops the current run and empties the queue.
-    /// </summary>
     public void CancelAll()
     {
       lock (_queue)
@@ -195,7 +189,8 @@ namespace Cyotek.CopyTools.ApplicationServices
     }
 
     /// <summary>
-    /// Cancels the current run and waits for the worker to end.
+    /// Cancels the current run and lets the worker end. It does not wait, as the worker may be
+    /// waiting for the caller's thread; nothing is raised after this.
     /// </summary>
     public void Stop()
     {
@@ -204,7 +199,6 @@ namespace Cyotek.CopyTools.ApplicationServices
         _stopping = true;
         this.CancelCurrent();
         _signal.Set();
-        _thread.Join();
         _thread = null;
       }
     }
@@ -276,12 +270,15 @@ namespace Cyotek.CopyTools.ApplicationServices
         profile.NextRun = profile.Interval > 0 ? profile.NextRun.Value.AddMinutes(profile.Interval) : (DateTime?)null;
       }
 
-      this.Run?.Invoke(this, new ProfileEventArgs(profile));
+      if (!_stopping)
+      {
+        this.Run?.Invoke(this, new ProfileEventArgs(profile));
+      }
     }
 
     private void SetBusy(bool value)
     {
-      if (_isBusy != value)
+      if (_isBusy != value && !_stopping)
       {
         _isBusy = value;
         this.BusyChanged?.Invoke(this, EventArgs.Empty);

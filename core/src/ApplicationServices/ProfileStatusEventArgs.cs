@@ -2,8 +2,6 @@ namespace Cyotek.CopyTools.ApplicationServices
 {
   public class ProfileStatusEventArgs : ProfileEventArgs
   {
-    #region Constructors
-
     public ProfileStatusEventArgs(Profile profile, int percent, StatusUpdateMode updateMode, FileOperation operation)
       : base(profile)
     {
@@ -11,10 +9,6 @@ namespace Cyotek.CopyTools.ApplicationServices
       this.UpdateMode = updateMode;
       this.Operation = operation;
     }
-
-    #endregion
-
-    #region Properties
 
     /// <summary>
     /// The operation being performed while copying, otherwise null.
@@ -27,7 +21,5 @@ namespace Cyotek.CopyTools.ApplicationServices
     public int Percent { get; }
 
     public StatusUpdateMode UpdateMode { get; }
-
-    #endregion
   }
 }

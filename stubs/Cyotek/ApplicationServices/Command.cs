@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 // A command is an action that menus, tool bars and buttons show and run.
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,9 +15,6 @@ namespace Cyotek.ApplicationServices
 
     public virtual Image Image => null;
 
-    /// <summary>
-    /// The key the command manager finds the command by.
-    /// </summary>
     public virtual string Key => this.GetType().Name;
 
     public virtual Keys ShortcutKeys => Keys.None;

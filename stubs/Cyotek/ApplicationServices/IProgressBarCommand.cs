@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 namespace Cyotek.ApplicationServices
 {
   public interface IProgressBarCommand

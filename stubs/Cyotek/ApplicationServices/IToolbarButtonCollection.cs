@@ -1,11 +1,8 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 namespace Cyotek.ApplicationServices
 {
   public interface IToolbarButtonCollection
   {
-    /// <summary>
-    /// The item of that name.
-    /// </summary>
     IUserInterfaceElement this[string name] { get; }
   }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System;
 using System.Collections.Generic;
 using Cyotek.ApplicationServices.Windows.Forms;
@@ -15,9 +15,6 @@ namespace Cyotek.ApplicationServices
 
     #region Properties
 
-    /// <summary>
-    /// Made anew by each ServicesApplication start.
-    /// </summary>
     public static ServiceManager Current { get; internal set; } = new ServiceManager();
 
     public ApplicationForm Application { get; internal set; }

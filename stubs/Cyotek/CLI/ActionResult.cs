@@ -3,8 +3,6 @@ namespace Cyotek.CLI
 {
   public enum ActionResult
   {
-    Finished,
-
-    Failed
+    Finished
   }
 }

@@ -72,7 +72,7 @@ namespace Cyotek.CLI
 
     protected void EndAction(ActionResult result)
     {
-      this.WriteLine(result.ToString().ToUpperInvariant(), result == ActionResult.Finished ? ConsoleColor.Green : ConsoleColor.Red);
+      this.WriteLine(result.ToString().ToUpperInvariant(), ConsoleColor.Green);
     }
 
     protected virtual string GetHelpResourceName()

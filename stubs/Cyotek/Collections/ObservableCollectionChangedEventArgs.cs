@@ -5,22 +5,14 @@ namespace Cyotek.Collections
 {
   public class ObservableCollectionChangedEventArgs<T> : EventArgs
   {
-    #region Constructors
-
     public ObservableCollectionChangedEventArgs(ChangeType changeType, T item)
     {
       this.ChangeType = changeType;
       this.Item = item;
     }
 
-    #endregion
-
-    #region Properties
-
     public ChangeType ChangeType { get; }
 
     public T Item { get; }
-
-    #endregion
   }
 }

@@ -4,9 +4,6 @@ using System.Collections.ObjectModel;
 
 namespace Cyotek.Collections
 {
-  /// <summary>
-  /// A list that raises CollectionChanged after each add, removal, replacement or clear.
-  /// </summary>
   public class ObservableList<T> : Collection<T>
   {
     #region Events

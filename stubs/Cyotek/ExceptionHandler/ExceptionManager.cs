@@ -8,13 +8,7 @@ namespace Cyotek.ExceptionHandler
 {
   public static class ExceptionManager
   {
-    #region Constants
-
     private const string UnhandledMessage = "An unexpected error occurred.";
-
-    #endregion
-
-    #region Static Methods
 
     public static void Attach()
     {
@@ -37,7 +31,5 @@ namespace Cyotek.ExceptionHandler
     {
       ProcessUserException((Exception)e.ExceptionObject, AssemblyHelpers.GetAssemblyTitle(), UnhandledMessage);
     }
-
-    #endregion
   }
 }

@@ -3,12 +3,8 @@ namespace Cyotek.ExceptionHandler
 {
   public static class OrganizationInfo
   {
-    #region Constants
-
     public const string ApplicationName = "CopyTools";
 
     public const string Publisher = "Cyotek";
-
-    #endregion
   }
 }

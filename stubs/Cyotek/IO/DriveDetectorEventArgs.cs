@@ -5,19 +5,11 @@ namespace Cyotek.IO
 {
   public class DriveDetectorEventArgs : EventArgs
   {
-    #region Constructors
-
     public DriveDetectorEventArgs(string drive)
     {
       this.Drive = drive;
     }
 
-    #endregion
-
-    #region Properties
-
     public string Drive { get; }
-
-    #endregion
   }
 }

@@ -6,8 +6,6 @@ namespace Cyotek.Win32
 {
   public static class Win32Interop
   {
-    #region Static Methods
-
     public static void LogOffComputer()
     {
     }
@@ -20,9 +18,6 @@ namespace Cyotek.Win32
     {
     }
 
-    /// <summary>
-    /// On Windows, keeps the system from sleeping while set.
-    /// </summary>
     public static void SetSleepBlocked(bool blocked)
     {
     }
@@ -34,7 +29,5 @@ namespace Cyotek.Win32
     public static void UnregisterBlockShutdown(IntPtr handle)
     {
     }
-
-    #endregion
   }
 }

@@ -6,8 +6,6 @@ namespace Cyotek.Win32
 {
   public static class WindowsTaskbar
   {
-    #region Static Methods
-
     public static void SetOverlayIcon(IntPtr handle, IntPtr icon, string description)
     {
     }
@@ -19,7 +17,5 @@ namespace Cyotek.Win32
     public static void SetProgressValue(IntPtr handle, int value, int maximum)
     {
     }
-
-    #endregion
   }
 }

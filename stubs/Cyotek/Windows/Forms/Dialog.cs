@@ -1,4 +1,4 @@
-// Stand-in for the maker's Windows Forms controls: a small working replacement.
+// Stand-in, small working replacement: the maker's controls.
 using System;
 using System.Windows.Forms;
 
@@ -6,13 +6,7 @@ namespace Cyotek.Windows.Forms
 {
   public class Dialog : Form
   {
-    #region Fields
-
     private bool _initialized;
-
-    #endregion
-
-    #region Methods
 
     /// <summary>
     /// Raised once, after the dialog is first shown.
@@ -31,7 +25,5 @@ namespace Cyotek.Windows.Forms
         this.OnFormInitialized(e);
       }
     }
-
-    #endregion
   }
 }

@@ -1,17 +1,13 @@
-// Stand-in for the maker's Windows Forms controls: a small working replacement.
+// Stand-in, small working replacement: the maker's controls.
 using System.Windows.Forms;
 
 namespace Cyotek.Windows.Forms
 {
   public static class FormExtensions
   {
-    #region Static Methods
-
     public static void SetForegroundWindow(this Form form)
     {
       form.Activate();
     }
-
-    #endregion
   }
 }

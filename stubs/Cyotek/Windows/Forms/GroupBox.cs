@@ -1,4 +1,4 @@
-// Stand-in for the maker's Windows Forms controls: a small working replacement.
+// Stand-in, small working replacement: the maker's controls.
 namespace Cyotek.Windows.Forms
 {
   public class GroupBox : System.Windows.Forms.GroupBox

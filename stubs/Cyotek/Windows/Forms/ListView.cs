@@ -1,4 +1,4 @@
-// Stand-in for the maker's Windows Forms controls: a small working replacement.
+// Stand-in, small working replacement: the maker's controls.
 using System;
 using System.Windows.Forms;
 
@@ -6,13 +6,7 @@ namespace Cyotek.Windows.Forms
 {
   public class ListView : System.Windows.Forms.ListView
   {
-    #region Events
-
     public event EventHandler ViewChanged;
-
-    #endregion
-
-    #region Properties
 
     public new View View
     {
@@ -26,7 +20,5 @@ namespace Cyotek.Windows.Forms
         }
       }
     }
-
-    #endregion
   }
 }

@@ -1,12 +1,9 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System;
 using System.Windows.Forms;
 
 namespace Cyotek.ApplicationServices.Windows.Forms
 {
-  /// <summary>
-  /// A button that runs its command and follows its state.
-  /// </summary>
   public class CommandButton : Button
   {
     #region Fields

@@ -1,12 +1,9 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Cyotek.ApplicationServices.Windows.Forms
 {
-  /// <summary>
-  /// A menu over the items of a menu strip, a drop-down or a context menu.
-  /// </summary>
   public class CommandMenu : IMenu
   {
     #region Fields

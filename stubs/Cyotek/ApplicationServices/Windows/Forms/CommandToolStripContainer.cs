@@ -1,11 +1,8 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System.Windows.Forms;
 
 namespace Cyotek.ApplicationServices.Windows.Forms
 {
-  /// <summary>
-  /// Holds the tool bars in its top panel.
-  /// </summary>
   public class CommandToolStripContainer : ToolStripContainer
   {
   }

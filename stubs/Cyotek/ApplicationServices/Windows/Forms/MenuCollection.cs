@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -6,8 +6,6 @@ namespace Cyotek.ApplicationServices.Windows.Forms
 {
   public class MenuCollection : Dictionary<string, ContextMenuStrip>, IMenuCollection
   {
-    #region Methods
-
     public IMenu Add(string name)
     {
       ContextMenuStrip menu;
@@ -17,7 +15,5 @@ namespace Cyotek.ApplicationServices.Windows.Forms
 
       return new CommandMenu(menu.Items);
     }
-
-    #endregion
   }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System;
 using System.Collections.ObjectModel;
 
@@ -6,13 +6,9 @@ namespace Cyotek.ApplicationServices.Windows.Forms
 {
   public class OptionCategoryCollection : Collection<Tuple<Type, string, string>>
   {
-    #region Methods
-
     public void Add(Type editorType, string name, string description)
     {
       this.Add(Tuple.Create(editorType, name, description));
     }
-
-    #endregion
   }
 }

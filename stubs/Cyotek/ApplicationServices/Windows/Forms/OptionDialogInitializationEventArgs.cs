@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System;
 using System.Collections.ObjectModel;
 
@@ -6,16 +6,10 @@ namespace Cyotek.ApplicationServices.Windows.Forms
 {
   public class OptionDialogInitializationEventArgs : EventArgs
   {
-    #region Constructors
-
     public OptionDialogInitializationEventArgs(string name)
     {
       this.Name = name;
     }
-
-    #endregion
-
-    #region Properties
 
     /// <summary>
     /// Extra pages: each a control type with its name and description.
@@ -23,7 +17,5 @@ namespace Cyotek.ApplicationServices.Windows.Forms
     public OptionCategoryCollection Categories { get; } = new OptionCategoryCollection();
 
     public string Name { get; }
-
-    #endregion
   }
 }

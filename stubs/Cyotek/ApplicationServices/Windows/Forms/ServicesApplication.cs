@@ -1,4 +1,4 @@
-// Stand-in for the maker's application framework: a small working replacement.
+// Stand-in, small working replacement: the maker's app framework.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,14 +9,25 @@ namespace Cyotek.ApplicationServices.Windows.Forms
   {
     #region Static Methods
 
-    /// <summary>
-    /// Starts the program and runs its message loop until the main form closes.
-    /// </summary>
     public static void Initialize(Type formType, StartupMode startupMode, ApplicationSettings settings, Action configure)
     {
+      Form splash;
+      ApplicationForm form;
+
       System.Windows.Forms.Application.EnableVisualStyles();
       System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-      System.Windows.Forms.Application.Run(Start(formType, startupMode, settings, configure));
+      splash = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, Width = 300, Height = 80 };
+      splash.Controls.Add(new Label { Text = System.Windows.Forms.Application.ProductName + " is starting...", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
+
+      if (settings.ShowSplashScreen)
+      {
+        splash.Show();
+        splash.Refresh();
+      }
+
+      form = Start(formType, startupMode, settings, configure);
+      splash.Dispose();
+      System.Windows.Forms.Application.Run(form);
     }
 
     /// <summary>

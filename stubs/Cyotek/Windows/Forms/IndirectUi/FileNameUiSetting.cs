@@ -1,4 +1,4 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 namespace Cyotek.Windows.Forms.IndirectUi
 {
   public class FileNameUiSetting : UiSetting<string>

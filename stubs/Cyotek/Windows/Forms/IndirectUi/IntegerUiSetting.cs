@@ -1,14 +1,10 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 namespace Cyotek.Windows.Forms.IndirectUi
 {
   public class IntegerUiSetting : UiSetting<int>
   {
-    #region Properties
-
     public int Maximum { get; set; } = int.MaxValue;
 
-    public int Minimum { get; set; } = int.MinValue;
-
-    #endregion
+    public int Minimum { get; set; }
   }
 }

@@ -1,15 +1,10 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 using System;
 
 namespace Cyotek.Windows.Forms.IndirectUi
 {
   public abstract class UiSetting
   {
-    #region Properties
-
-    /// <summary>
-    /// Starts a new block of settings.
-    /// </summary>
     public bool BreakBefore { get; set; }
 
     /// <summary>
@@ -25,7 +20,5 @@ namespace Cyotek.Windows.Forms.IndirectUi
     public string Text { get; set; }
 
     public abstract object UntypedValue { get; set; }
-
-    #endregion
   }
 }

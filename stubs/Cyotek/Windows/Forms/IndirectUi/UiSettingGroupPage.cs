@@ -1,22 +1,16 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 using System.Collections.Generic;
 
 namespace Cyotek.Windows.Forms.IndirectUi
 {
   public class UiSettingGroupPage
   {
-    #region Constructors
-
     public UiSettingGroupPage(string name, string title, string description)
     {
       this.Name = name;
       this.Title = title;
       this.Description = description;
     }
-
-    #endregion
-
-    #region Properties
 
     public string Description { get; }
 
@@ -25,7 +19,5 @@ namespace Cyotek.Windows.Forms.IndirectUi
     public string Name { get; }
 
     public string Title { get; }
-
-    #endregion
   }
 }

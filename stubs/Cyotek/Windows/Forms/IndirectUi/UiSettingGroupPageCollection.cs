@@ -1,4 +1,4 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 using System.Collections.Generic;
 
 namespace Cyotek.Windows.Forms.IndirectUi

@@ -1,10 +1,8 @@
-// Stand-in for the maker's settings pages: a small working replacement.
+// Stand-in, small working replacement: the maker's settings pages.
 namespace Cyotek.Windows.Forms.IndirectUi
 {
   public class UiSetting<T> : UiSetting
   {
-    #region Properties
-
     public override object UntypedValue
     {
       get { return this.Value; }
@@ -12,7 +10,5 @@ namespace Cyotek.Windows.Forms.IndirectUi
     }
 
     public T Value { get; set; }
-
-    #endregion
   }
 }

@@ -1,17 +1,18 @@
 // Stand-in for the maker's FTP connection profile: a small working replacement, kept as XML by
 // ProfileManagerDialog.
+using System.ComponentModel;
+
 namespace Cyotek.Net.Ftp.Profiles.Ui
 {
   public class FtpProfile
   {
-    #region Properties
-
     public string Host { get; set; }
 
     public string Name { get; set; }
 
     public bool Passive { get; set; }
 
+    [PasswordPropertyText(true)]
     public string Password { get; set; }
 
     public int Port { get; set; } = 21;
@@ -19,7 +20,5 @@ namespace Cyotek.Net.Ftp.Profiles.Ui
     public string RemoteFolder { get; set; }
 
     public string UserName { get; set; }
-
-    #endregion
   }
 }

@@ -119,41 +119,20 @@ namespace Cyotek.Net.Ftp.Profiles.Ui
     private void InitializeComponent()
     {
       FlowLayoutPanel buttonsPanel;
-      Button addButton;
-      Button editButton;
-      Button deleteButton;
       ToolStripMenuItem helpToolStripMenuItem;
 
-      buttonsPanel = new FlowLayoutPanel();
-      addButton = new Button();
-      editButton = new Button();
-      deleteButton = new Button();
-      helpToolStripMenuItem = new ToolStripMenuItem();
-      _menuStrip = new MenuStrip();
-      _profilesListBox = new ListBox();
-
-      _profilesListBox.Dock = DockStyle.Fill;
-      _profilesListBox.Name = "profilesListBox";
-      _profilesListBox.Sorted = true;
-
-      addButton.Name = "addButton";
-      addButton.Text = "&Add...";
-      addButton.Click += this.AddButton_Click;
-      editButton.Text = "&Edit...";
-      editButton.Click += this.EditButton_Click;
-      deleteButton.Name = "deleteButton";
-      deleteButton.Text = "&Delete";
-      deleteButton.Click += this.DeleteButton_Click;
-      buttonsPanel.Dock = DockStyle.Right;
-      buttonsPanel.FlowDirection = FlowDirection.TopDown;
-      buttonsPanel.Width = 90;
-      buttonsPanel.Controls.AddRange(new Control[] { addButton, editButton, deleteButton });
-
-      helpToolStripMenuItem.Text = "&Help";
+      _profilesListBox = new ListBox { Dock = DockStyle.Fill, Name = "profilesListBox", Sorted = true };
+      buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Right, FlowDirection = FlowDirection.TopDown, Width = 90 };
+      buttonsPanel.Controls.Add(new Button { Name = "addButton", Text = "&Add..." });
+      buttonsPanel.Controls.Add(new Button { Text = "&Edit..." });
+      buttonsPanel.Controls.Add(new Button { Name = "deleteButton", Text = "&Delete" });
+      buttonsPanel.Controls[0].Click += this.AddButton_Click;
+      buttonsPanel.Controls[1].Click += this.EditButton_Click;
+      buttonsPanel.Controls[2].Click += this.DeleteButton_Click;
+      helpToolStripMenuItem = new ToolStripMenuItem("&Help");
       helpToolStripMenuItem.DropDownItems.Add("&About", null, this.AboutToolStripMenuItem_Click);
+      _menuStrip = new MenuStrip { Visible = false };
       _menuStrip.Items.Add(helpToolStripMenuItem);
-      _menuStrip.Visible = false;
-
       this.ClientSize = new System.Drawing.Size(400, 260);
       this.Controls.Add(_profilesListBox);
       this.Controls.Add(buttonsPanel);

@@ -1,0 +1,8 @@
+using Cyotek.ApplicationServices.Commands;
+
+namespace Cyotek.CopyTools.Commands
+{
+  public class CopyToolsExitCommand : ExitCommand
+  {
+  }
+}

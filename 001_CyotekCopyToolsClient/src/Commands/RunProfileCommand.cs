@@ -1,0 +1,18 @@
+using System.Linq;
+namespace Cyotek.CopyTools.Commands
+{
+  public class RunProfileCommand : CopyToolsCommand
+  {
+    public override bool Enabled => SelectedProfile != null;
+
+    public override string Text => "&Run";
+
+    protected override void ExecuteCore()
+    {
+      foreach (Profile profile in Application.SelectedProfiles.ToArray())
+      {
+        Application.ProfilerRunner.Enqueue(profile, QueueReason.Manual);
+      }
+    }
+  }
+}

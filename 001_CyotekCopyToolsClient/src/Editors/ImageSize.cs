@@ -1,0 +1,9 @@
+namespace Cyotek.CopyTools.Editors
+{
+  public enum ImageSize
+  {
+    Small,
+
+    Large
+  }
+}

@@ -1,0 +1,9 @@
+// Stand-in, small working replacement: the maker's app framework.
+using System.Windows.Forms;
+
+namespace Cyotek.ApplicationServices.Windows.Forms.Commands
+{
+  public class ThemeCommandToolStripMenuItem : ToolStripMenuItem
+  {
+  }
+}
