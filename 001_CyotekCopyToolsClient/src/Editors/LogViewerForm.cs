@@ -47,7 +47,7 @@ namespace Cyotek.CopyTools.Editors
 
     private void InitializeComponent()
     {
-      this._textBox = new TextBox { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9), Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
+      this._textBox = new TextBox { Dock = DockStyle.Fill, Font = Cyotek.ApplicationServices.ServiceManager.Current.Settings.Font, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
       this.ClientSize = new Size(700, 450);
       this.Controls.Add(this._textBox);
       this.Text = "Log";
