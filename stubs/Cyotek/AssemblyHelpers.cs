@@ -6,9 +6,6 @@ namespace Cyotek
 {
   public static class AssemblyHelpers
   {
-    /// <summary>
-    /// The entry assembly's title, or the caller's when there is no entry assembly (tests).
-    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetAssemblyTitle()
     {

@@ -278,5 +278,26 @@ namespace Cyotek.CopyTools.Tests.Client
 
       WaitFor(() => File.Exists(file));
     }
+
+    [Fact]
+    public void Export_WritesAProfileSetTheRunnerRuns()
+    {
+      string file = Path.Combine(_folder.Root, "export.xml");
+
+      this.Start();
+      _folder.Write("source/a.txt", "a");
+      this.AddProfile("First");
+      this.AddProfile("Second");
+      App.SelectedProfiles.Clear();
+      Answer(dialog =>
+      {
+        Find<ComboBox>(dialog).First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+        ((Button)dialog.AcceptButton).PerformClick();
+      });
+      Execute<ExportProfilesCommand>();
+
+      Assert.Equal(0, new Cyotek.CopyTools.CommandLineInterface.CopyToolsConsole(new[] { "second", "-ps", file }).Run());
+      Assert.True(File.Exists(Path.Combine(_folder.Destination, "a.txt")));
+    }
   }
 }

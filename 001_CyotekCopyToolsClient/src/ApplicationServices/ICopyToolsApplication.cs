@@ -12,9 +12,6 @@ namespace Cyotek.CopyTools.ApplicationServices
 
     SelectedProfileCollection SelectedProfiles { get; set; }
 
-    /// <summary>
-    /// Null when the editor was cancelled.
-    /// </summary>
     Profile CreateProfile();
 
     Profile DuplicateProfile(Profile profile);

@@ -85,9 +85,6 @@ namespace Cyotek.CopyTools.ApplicationServices
       }
     }
 
-    /// <summary>
-    /// True from the start of a run until the queue is empty.
-    /// </summary>
     public bool IsBusy => _isBusy;
 
     public bool IsRunning => _thread != null;

@@ -11,9 +11,6 @@ namespace Cyotek.ApplicationServices
 
     void AddMenuItem(Command command);
 
-    /// <summary>
-    /// The item given is used in place of a new one; with isDefault it is shown in bold.
-    /// </summary>
     void AddMenuItem(Command command, Keys shortcutKeys, ToolStripMenuItem item, bool isDefault = false);
 
     void AddSeparator();

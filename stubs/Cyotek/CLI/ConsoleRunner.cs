@@ -122,9 +122,6 @@ namespace Cyotek.CLI
       Console.WriteLine();
     }
 
-    /// <summary>
-    /// The help text is an embedded resource of the derived program's assembly.
-    /// </summary>
     private void ShowHelp()
     {
       string name;

@@ -60,9 +60,6 @@ namespace Cyotek.ApplicationServices.Windows.Forms
 
     public object Document { get; set; }
 
-    /// <summary>
-    /// Shown in the title before the product name.
-    /// </summary>
     public string DocumentText
     {
       get { return _documentText; }

@@ -11,9 +11,6 @@ namespace Cyotek.ApplicationServices.Windows.Forms
       this.Name = name;
     }
 
-    /// <summary>
-    /// Extra pages: each a control type with its name and description.
-    /// </summary>
     public OptionCategoryCollection Categories { get; } = new OptionCategoryCollection();
 
     public string Name { get; }

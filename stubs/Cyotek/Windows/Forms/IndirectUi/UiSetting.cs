@@ -7,14 +7,8 @@ namespace Cyotek.Windows.Forms.IndirectUi
   {
     public bool BreakBefore { get; set; }
 
-    /// <summary>
-    /// The name of the settings property the value is saved to.
-    /// </summary>
     public string Name { get; set; }
 
-    /// <summary>
-    /// When set, saves the value in place of writing it to the settings property.
-    /// </summary>
     public Action<UiSetting> SaveSettingAction { get; set; }
 
     public string Text { get; set; }
