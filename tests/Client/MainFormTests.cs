@@ -175,10 +175,9 @@ namespace Cyotek.CopyTools.Tests.Client
       Profile profile = this.AddProfile("Run");
 
       Execute<RunProfileCommand>();
-      WaitFor(() => !App.IsBusy && _form.JobsListView.Items[0].SubItems[1].Text == "Completed");
+      WaitFor(() => !ServiceManager.Current.CommandManager[typeof(StopCopyCommand)].Visible && _form.JobsListView.Items[0].SubItems[1].Text == "Completed");
 
       Assert.True(File.Exists(Path.Combine(_folder.Destination, "a.txt")));
-      Assert.False(ServiceManager.Current.CommandManager[typeof(StopCopyCommand)].Visible);
       Execute<ViewLogCommand>();
       Assert.Contains("Run: Run completed", Application.OpenForms.OfType<LogViewerForm>().Single().Controls[0].Text);
     }
