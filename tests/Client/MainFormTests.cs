@@ -298,5 +298,21 @@ namespace Cyotek.CopyTools.Tests.Client
       Assert.Equal(0, new Cyotek.CopyTools.CommandLineInterface.CopyToolsConsole(new[] { "second", "-ps", file }).Run());
       Assert.True(File.Exists(Path.Combine(_folder.Destination, "a.txt")));
     }
+
+    [Fact]
+    public void AddIns_AreListed()
+    {
+      bool shown = false;
+
+      this.Start();
+      Answer(box =>
+      {
+        shown = true;
+        box.Close();
+      });
+      Execute<Cyotek.ApplicationServices.Commands.AddinManagerCommand>();
+
+      Assert.True(shown);
+    }
   }
 }

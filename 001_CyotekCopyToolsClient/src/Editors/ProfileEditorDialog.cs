@@ -9,7 +9,7 @@ namespace Cyotek.CopyTools.Editors
   {
     #region Fields
 
-    private TableLayoutPanel _table;
+    private readonly TableLayoutPanel _table = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill };
 
     #endregion
 
@@ -49,10 +49,9 @@ namespace Cyotek.CopyTools.Editors
 
       ok = new Button { Anchor = AnchorStyles.Top | AnchorStyles.Right, Text = "OK" };
       cancel = new Button { DialogResult = DialogResult.Cancel, Text = "Cancel" };
-      this._table = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill };
       name = this.AddRow("Name", new TextBox { Text = profile.Name });
       source = this.AddRow("Source folder", new TextBox { Text = profile.Source.Locations.FirstOrDefault() });
-      destinations = this.AddRow("Destination folders", new TextBox { AcceptsReturn = true, Height = 60, Lines = profile.Destination.Locations.ToArray(), Multiline = true, ScrollBars = ScrollBars.Vertical });
+      destinations = this.AddRow("Destinations", new TextBox { AcceptsReturn = true, Height = 60, Lines = profile.Destination.Locations.ToArray(), Multiline = true });
       subFolders = this.AddCheckBox("Include sub-folders", profile.IncludeSubFolders);
       parallel = this.AddCheckBox("Scan sub-folders in parallel", profile.CopyFlags.HasFlag(CopyFlags.MultiThreadedDirectory));
       mirror = this.AddCheckBox("Delete files not in the source", profile.CopyFlags.HasFlag(CopyFlags.Mirror));

@@ -74,8 +74,7 @@ namespace Cyotek.CopyTools.Editors
 
     private void Rebuild(object sender, EventArgs e)
     {
-      Profile[] selected;
-      Profile[] shown;
+      Profile[] selected, shown;
 
       if (!this.InvokeRequired)
       {
