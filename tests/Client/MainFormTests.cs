@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Cyotek.ApplicationServices;
 using Cyotek.ApplicationServices.Windows.Forms;
@@ -25,6 +27,8 @@ namespace Cyotek.CopyTools.Tests.Client
 
     private ICopyToolsApplication App => _form;
 
+    private IEnumerable<ToolStripItem> ToolbarItems => Find<ToolStrip>(_form).SelectMany(strip => strip.Items.Cast<ToolStripItem>());
+
     public void Dispose()
     {
       _form.Dispose();
@@ -34,7 +38,7 @@ namespace Cyotek.CopyTools.Tests.Client
     /// <summary>
     /// Acts on the next modal window once it shows.
     /// </summary>
-    private static void Answer(Action<Form> action)
+    internal static void Answer(Action<Form> action)
     {
       EventHandler handler = null;
 
@@ -107,8 +111,8 @@ namespace Cyotek.CopyTools.Tests.Client
       this.Start();
 
       Assert.Equal(new[] { "&File", "&Edit", "&View", "&Tools", "&Help" }, _form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text));
-      Assert.Contains(Find<ToolStrip>(_form).SelectMany(strip => strip.Items.Cast<ToolStripItem>()), item => item.Text == "All");
-      Assert.Contains(Find<ToolStrip>(_form).SelectMany(strip => strip.Items.Cast<ToolStripItem>()), item => item.Text == "&New Profile...");
+      Assert.Contains(this.ToolbarItems, item => item.Text == "All");
+      Assert.Contains(this.ToolbarItems, item => item.Text == "&New Profile...");
       Assert.Equal("0 profiles", _form.StatusStrip.Items["toolStripStatusLabel2"].Text);
     }
 
@@ -136,6 +140,20 @@ namespace Cyotek.CopyTools.Tests.Client
       Assert.Equal(new[] { "Two", "Copy of Two" }, App.ProfileSet.Select(profile => profile.Name));
       Assert.All(App.ProfileSet, profile => Assert.Equal("Work", profile.Category.Name));
       Assert.Equal(2, _form.JobsListView.Items.Count);
+    }
+
+    [Fact]
+    public void GroupTabMenu_ActsOnTheTabRightClicked()
+    {
+      this.Start();
+      App.ProfileSet.Groups.Add(new ProfileGroup { Name = "Work" });
+      App.ProfileSet.Groups.Add(App.SelectedProfileGroup = new ProfileGroup { Name = "Home" });
+      CategoriesTabStrip tabs = Find<CategoriesTabStrip>(_form)[0];
+      typeof(CategoriesTabStrip).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Right, 1, tabs.Items[1].Bounds.X + 2, 2, 0) });
+      Answer(box => box.DialogResult = DialogResult.Yes);
+      Execute<DeleteProfileGroup>();
+
+      Assert.Equal("Home", App.ProfileSet.Groups.Single().Name);
     }
 
     [Fact]
@@ -180,6 +198,24 @@ namespace Cyotek.CopyTools.Tests.Client
       Assert.True(File.Exists(Path.Combine(_folder.Destination, "a.txt")));
       Execute<ViewLogCommand>();
       Assert.Contains("Run: Run completed", Application.OpenForms.OfType<LogViewerForm>().Single().Controls[0].Text);
+    }
+
+    [Fact]
+    public void StopCopy_OnTheToolbarCancelsTheRunAndEndsItsStatus()
+    {
+      ManualResetEvent stopped = new ManualResetEvent(false);
+
+      this.Start();
+      _form.Width = 1400;
+      Profile profile = this.AddProfile("Stop");
+      App.ProfilerRunner.StatusChanged += (sender, e) => stopped.WaitOne();
+      Execute<RunProfileCommand>();
+      ToolStripItem stop = this.ToolbarItems.Single(item => item.Text == "Stop &Copy");
+      WaitFor(() => stop.Visible && !stop.IsOnOverflow);
+      stop.PerformClick();
+      stopped.Set();
+
+      WaitFor(() => profile.Status == ProfileStatus.Cancelled && _form.StatusText == "" && _form.DocumentText == "");
     }
 
     [Fact]
@@ -241,11 +277,13 @@ namespace Cyotek.CopyTools.Tests.Client
       this.Start();
       Answer(dialog =>
       {
-        NumericUpDown delay = Find<NumericUpDown>(dialog).First(box => box.Maximum == 3600);
+        TextBox filters = Find<TextBox>(Find<GlobalFiltersSettingsEditor>(dialog)[0])[0];
+        Message enter = Message.Create(filters.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
 
-        Assert.Equal(0, delay.Minimum);
-        delay.Value = 7;
-        Find<TextBox>(Find<GlobalFiltersSettingsEditor>(dialog)[0])[0].Text = "*.tmp";
+        Find<NumericUpDown>(dialog).First(box => box.Maximum == 3600).Text = "7";
+        Find<NumericUpDown>(dialog).First(box => box.Maximum == 10240).Text = "99999";
+        filters.Text = "*.tmp\r\n*.bak";
+        Assert.False(filters.PreProcessMessage(ref enter));
         Find<CheckBox>(dialog).Single(box => box.Text == "Run at startup").Checked = true;
         ((Button)dialog.AcceptButton).PerformClick();
       });
@@ -258,7 +296,8 @@ namespace Cyotek.CopyTools.Tests.Client
       Execute<Tools.ToolsOptionsCommand>();
 
       Assert.Equal(7, settings.StartupDelay);
-      Assert.Equal("*.tmp", settings.GlobalFilters);
+      Assert.Equal(10240, settings.MaxLogSize);
+      Assert.Equal("*.tmp;*.bak", settings.GlobalFilters);
       Assert.True(StartupManager.IsRegisteredForStartup());
       StartupManager.UpdateStartupApplicationState(false);
     }

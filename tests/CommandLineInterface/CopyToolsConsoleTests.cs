@@ -18,16 +18,8 @@ namespace Cyotek.CopyTools.Tests.CommandLineInterface
       previous = Console.Out;
       writer = new StringWriter();
       Console.SetOut(writer);
-
-      try
-      {
-        result = new CopyToolsConsole(args).Run();
-      }
-      finally
-      {
-        Console.SetOut(previous);
-      }
-
+      result = new CopyToolsConsole(args).Run();
+      Console.SetOut(previous);
       output = writer.ToString();
 
       return result;
@@ -54,12 +46,13 @@ namespace Cyotek.CopyTools.Tests.CommandLineInterface
     }
 
     [Fact]
-    public void Preview_ListsAndCountsInBothFormatsWithoutCopying()
+    public void Preview_ListsOrSumsUpInEachFormatWithoutCopying()
     {
       using (TestFolder folder = new TestFolder())
       {
         string list;
         string table;
+        string summary;
         string set;
 
         folder.Write("source/a.txt", "hello");
@@ -67,6 +60,7 @@ namespace Cyotek.CopyTools.Tests.CommandLineInterface
 
         Assert.Equal(0, Run(out list, "Backup", "-ps", set, "--preview"));
         Assert.Equal(0, Run(out table, "Backup", "-ps", set, "-p", "--format", "TABLE"));
+        Assert.Equal(0, Run(out summary, "Backup", "-ps", set, "-p", "-s"));
 
         Assert.Contains("Source: " + Path.Combine(folder.Source, "a.txt"), list);
         Assert.Contains("Copy   " + Path.Combine(folder.Source, "a.txt"), table);
@@ -74,29 +68,14 @@ namespace Cyotek.CopyTools.Tests.CommandLineInterface
         Assert.Contains("Directories to create: 1", list);
         Assert.Contains("Files to copy: 1", table);
         Assert.DoesNotContain("No copy actions identified.", list);
+        Assert.DoesNotContain("Source:", summary);
+        Assert.Contains("Files to copy: 1", summary);
         Assert.False(Directory.Exists(folder.Destination));
       }
     }
 
     [Fact]
-    public void PreviewSummary_PrintsOnlyTheCounts()
-    {
-      using (TestFolder folder = new TestFolder())
-      {
-        string output;
-
-        Directory.CreateDirectory(folder.Destination);
-
-        Assert.Equal(0, Run(out output, "Backup", "-ps", folder.SaveProfileSet(folder.CreateProfile()), "-p", "-s"));
-
-        Assert.DoesNotContain("Source:", output);
-        Assert.Contains("No copy actions identified.", output);
-        Assert.Contains("Files to copy: 0", output);
-      }
-    }
-
-    [Fact]
-    public void InvalidArguments_ReturnInvalidArgument()
+    public void BadOrNoArguments_ReturnInvalidArgumentOrShowHelp()
     {
       using (TestFolder folder = new TestFolder())
       {
@@ -107,17 +86,9 @@ namespace Cyotek.CopyTools.Tests.CommandLineInterface
 
         Assert.Equal((int)ExitCode.InvalidArgument, Run(out output, "Other", "--profileset", set));
         Assert.Equal((int)ExitCode.InvalidArgument, Run(out output, "Backup", "--profileset", set + ".missing"));
+        Assert.Equal((int)ExitCode.HelpDisplayed, Run(out output));
+        Assert.Contains("--profileset", output);
       }
-    }
-
-    [Fact]
-    public void NoArguments_ShowsHelp()
-    {
-      string output;
-
-      Assert.Equal((int)ExitCode.HelpDisplayed, Run(out output));
-
-      Assert.Contains("--profileset", output);
     }
 
     [Fact]

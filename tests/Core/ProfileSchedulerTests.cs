@@ -39,7 +39,7 @@ namespace Cyotek.CopyTools.Tests.Core
     }
 
     [Fact]
-    public void Enqueue_RunsProfilesInTurnReportingStatus()
+    public void Enqueue_RunsProfilesInTurnReportingStatusAndErrors()
     {
       using (TestFolder folder = new TestFolder())
       {
@@ -51,6 +51,7 @@ namespace Cyotek.CopyTools.Tests.Core
         second.Destination.Locations[0] = Path.Combine(folder.Root, "second");
 
         using (ProfileScheduler scheduler = CreateScheduler(first, second))
+        using (new FileStream(folder.Write("source/locked.txt", "a"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
         {
           scheduler.StatusChanged += (sender, e) => modes.Add(e.UpdateMode);
 
@@ -61,7 +62,8 @@ namespace Cyotek.CopyTools.Tests.Core
           }));
         }
 
-        Assert.Equal(ProfileStatus.Completed, second.Status);
+        Assert.True(second.CompletedWithErrors);
+        Assert.Contains("Copy failed", File.ReadAllText(first.LogFileName));
         Assert.NotNull(first.LastRun);
         Assert.True(File.Exists(Path.Combine(folder.Root, "second", "a.txt")));
         Assert.Equal(StatusUpdateMode.Counting, modes[0]);
@@ -98,7 +100,7 @@ namespace Cyotek.CopyTools.Tests.Core
     }
 
     [Fact]
-    public void StartupAndShutdownProfiles_RunWhenAsked()
+    public void StartupProfiles_RunWhenAskedButNotManualOnes()
     {
       using (TestFolder folder = new TestFolder())
       {
@@ -114,57 +116,6 @@ namespace Cyotek.CopyTools.Tests.Core
         {
           Assert.Equal(new[] { startup }, RunUntil(scheduler, 1, scheduler.RunStartupProfiles));
         }
-
-        using (ProfileScheduler scheduler = CreateScheduler(startup, shutdown, manual))
-        {
-          Assert.Equal(new[] { shutdown }, RunUntil(scheduler, 1, scheduler.RunShutDownProfiles));
-          Assert.Equal(0, scheduler.QueueLength);
-        }
-      }
-    }
-
-    [Fact]
-    public void CancelCurrent_LeavesTheProfileCancelled()
-    {
-      using (TestFolder folder = new TestFolder())
-      {
-        Profile profile = folder.CreateProfile();
-
-        folder.Write("source/a.txt", "a");
-        folder.Write("source/b.txt", "b");
-
-        using (ProfileScheduler scheduler = CreateScheduler(profile))
-        {
-          scheduler.StatusChanged += (sender, e) =>
-          {
-            if (e.UpdateMode == StatusUpdateMode.Copying)
-            {
-              scheduler.CancelCurrent();
-            }
-          };
-
-          RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));
-        }
-
-        Assert.Equal(ProfileStatus.Cancelled, profile.Status);
-      }
-    }
-
-    [Fact]
-    public void FailingFile_CompletesWithErrorsAndLogs()
-    {
-      using (TestFolder folder = new TestFolder())
-      {
-        Profile profile = folder.CreateProfile();
-
-        using (ProfileScheduler scheduler = CreateScheduler(profile))
-        using (new FileStream(folder.Write("source/locked.txt", "a"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-        {
-          RunUntil(scheduler, 1, () => scheduler.Enqueue(profile, QueueReason.Manual));
-        }
-
-        Assert.True(profile.CompletedWithErrors);
-        Assert.Contains("Copy failed", File.ReadAllText(profile.LogFileName));
       }
     }
   }

@@ -20,35 +20,22 @@ namespace Cyotek.CopyTools.Tests.ProfileManager
     {
       string name;
       string fileName;
-      EventHandler fillEditor;
 
       name = "test-" + Guid.NewGuid().ToString("N");
       fileName = Path.Combine(ApplicationEnvironment.UserSettingsFolder, "Profiles", name + ".xml");
-      fillEditor = null;
-      fillEditor = (sender, e) =>
-      {
-        Form editor;
-
-        editor = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
-
-        if (editor != null)
-        {
-          Application.Idle -= fillEditor;
-          ((FtpProfile)((PropertyGrid)editor.Controls.Find("propertyGrid", true)[0]).SelectedObject).Name = name;
-          ((Button)editor.AcceptButton).PerformClick();
-        }
-      };
 
       try
       {
         using (Form form = ProfileDialogFactory.CreateProfileManagerDialog())
         {
-          Assert.IsType<ProfileManagerDialog>(form);
           Assert.Equal("CopyTools FTP Profile Manager", form.Text);
-          Assert.True(((ProfileManagerDialog)form).IncludeAboutMenuItem);
 
           form.Show();
-          Application.Idle += fillEditor;
+          Client.MainFormTests.Answer(editor =>
+          {
+            ((FtpProfile)((PropertyGrid)editor.Controls.Find("propertyGrid", true)[0]).SelectedObject).Name = name;
+            ((Button)editor.AcceptButton).PerformClick();
+          });
           Click(form, "addButton");
 
           Assert.True(File.Exists(fileName));

@@ -12,7 +12,7 @@ namespace Cyotek.CopyTools.Commands
     {
       ProfileGroup group = Application.SelectedProfileGroup;
 
-      if (MessageBox.Show("Delete the group " + group + "? Its profiles are kept.", "CopyTools", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+      if (MessageBox.Show("Delete the group " + group.Name + "? Its profiles are kept.", "CopyTools", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       {
         foreach (Profile profile in Application.ProfileSet)
         {

@@ -56,6 +56,16 @@ namespace Cyotek.CopyTools.Editors
       e.Effect = this.GetItemAt(this.PointToClient(new Point(e.X, e.Y))) != null && e.Data.GetDataPresent(typeof(Profile[])) ? DragDropEffects.Move : DragDropEffects.None;
     }
 
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+      base.OnMouseDown(e);
+
+      if (e.Button == MouseButtons.Right)
+      {
+        this.GetItemAt(e.Location)?.PerformClick();
+      }
+    }
+
     private void Rebuild(object sender, EventArgs e)
     {
       this.Items.Clear();

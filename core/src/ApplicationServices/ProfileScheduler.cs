@@ -250,6 +250,11 @@ namespace Cyotek.CopyTools.ApplicationServices
       catch (OperationCanceledException)
       {
         profile.Status = ProfileStatus.Cancelled;
+
+        if (!_stopping)
+        {
+          this.StatusChanged?.Invoke(this, new ProfileStatusEventArgs(profile, 100, StatusUpdateMode.Completed, null));
+        }
       }
       catch (Exception ex)
       {

@@ -36,7 +36,7 @@ namespace Cyotek.CopyTools.Editors.Design
 
     private void InitializeComponent()
     {
-      _filtersTextBox = new TextBox { Multiline = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical };
+      _filtersTextBox = new TextBox { Multiline = true, AcceptsReturn = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical };
       this.Controls.Add(_filtersTextBox);
       this.Controls.Add(new Label { Text = "Files and folders whose names match a pattern (such as *.tmp), one a line, are never copied.", Dock = DockStyle.Top, Height = 32 });
     }

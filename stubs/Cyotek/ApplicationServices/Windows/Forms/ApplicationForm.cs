@@ -152,7 +152,7 @@ namespace Cyotek.ApplicationServices.Windows.Forms
     {
       ToolStrip toolStrip;
 
-      toolStrip = new ToolStrip { Name = name };
+      toolStrip = new ToolStrip { Name = name, Stretch = true };
       this.ToolStripContainer.TopToolStripPanel.Join(toolStrip);
 
       return new CommandToolbar(toolStrip);

@@ -49,7 +49,7 @@ namespace Cyotek.ApplicationServices.Windows.Forms
       item.Text = command.Text;
       item.Image = command.Image;
       item.Enabled = command.Enabled;
-      item.Available = command.Visible;
+      item.Visible = command.Visible;
 
       if (item is ToolStripMenuItem menuItem)
       {

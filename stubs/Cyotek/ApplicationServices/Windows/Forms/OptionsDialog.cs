@@ -124,7 +124,7 @@ namespace Cyotek.ApplicationServices.Windows.Forms
           NumericUpDown numericUpDown = new NumericUpDown { Minimum = bounds.Minimum, Maximum = bounds.Maximum };
           numericUpDown.Value = Math.Max(bounds.Minimum, Math.Min(bounds.Maximum, number));
           editor = numericUpDown;
-          value = () => (int)numericUpDown.Value;
+          value = () => (int)Math.Max(bounds.Minimum, Math.Min(bounds.Maximum, decimal.TryParse(numericUpDown.Text, out decimal typed) ? typed : numericUpDown.Value));
           break;
 
         case Enum choice:
