@@ -313,6 +313,7 @@ namespace Cyotek.CopyTools.Tests.Client
       tools = (ToolStripMenuItem)_form.MainMenuStrip.Items[3];
       tools.ShowDropDown();
       tools.DropDownItems.OfType<Tools.ExternalToolCommandToolStripMenuItem>().Single().DropDownItems[0].PerformClick();
+      tools.HideDropDown();
 
       WaitFor(() => File.Exists(file));
     }
