@@ -1005,7 +1005,7 @@ namespace Cyotek.CopyTools.Client
               break;
             case StatusUpdateMode.Copying:
 
-              statusText = !this.Settings.ShowCopyProgress || !this.Settings.ShowCopyFileNames ? Resources.StatusTextFormat_Processing : e.Operation.ToFriendlyString().Replace(Resources.TitleBarTextFormat_FriendlyStatus_Copied, Resources.TitleBarTextFormat_FriendlyStatusChars_Copied).Replace(Resources.TitleBarTextFormat_FriendlyStatus_Moved, Resources.TitleBarTextFormat_FriendlyStatusChars_Moved);
+              statusText = !this.Settings.ShowCopyProgress || !this.Settings.ShowCopyFileNames ? Resources.StatusTextFormat_Processing : e.Operation.ToFriendlyString().Replace(Resources.TitleBarTextFormat_FriendlyStatus_Copied, Resources.TitleBarTextFormat_FriendlyStatusChars_Copied).Replace(Resources.TitleBarTextFormat_FriendlyStatus_Moved, Resources.TitleBarTextFormat_FriendlyStatusChars_Moved).Replace("{", "{{").Replace("}", "}}");
               titleBarText = Resources.TitleBarTextFormat_Copying;
 
               break;

@@ -189,13 +189,13 @@ namespace Cyotek.CopyTools.Tests.Client
     public void RunProfile_CopiesInTheBackgroundAndShowsTheResult()
     {
       this.Start();
-      _folder.Write("source/a.txt", "a");
+      _folder.Write("source/a{1}.txt", "a");
       Profile profile = this.AddProfile("Run");
 
       Execute<RunProfileCommand>();
       WaitFor(() => !ServiceManager.Current.CommandManager[typeof(StopCopyCommand)].Visible && _form.JobsListView.Items[0].SubItems[1].Text == "Completed");
 
-      Assert.True(File.Exists(Path.Combine(_folder.Destination, "a.txt")));
+      Assert.True(File.Exists(Path.Combine(_folder.Destination, "a{1}.txt")));
       Execute<ViewLogCommand>();
       Assert.Contains("Run: Run completed", Application.OpenForms.OfType<LogViewerForm>().Single().Controls[0].Text);
     }
