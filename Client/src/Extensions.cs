@@ -48,9 +48,7 @@ namespace Cyotek.CopyTools.Client
     }
 
     /// <summary>
-    /// The pages are shown in the order added: general, progress, viewer, then tools. The method
-    /// names do not match the pages they build: the "profile" page holds the progress settings and
-    /// the "logging" page holds the viewer settings.
+    /// The pages are shown in the order added: general, progress, viewer, then tools.
     /// </summary>
     internal static UiSettingGroupPageCollection BuildSettingPages()
     {
@@ -59,8 +57,8 @@ namespace Cyotek.CopyTools.Client
       pages = new UiSettingGroupPageCollection
       {
         CreateGeneralSettingsPage(),
-        CreateProfileSettingsPage(),
-        CreateLoggingSettingsPage(),
+        CreateProgressSettingsPage(),
+        CreateViewerSettingsPage(),
         CreateToolSettingsPage()
       };
 
@@ -86,7 +84,7 @@ namespace Cyotek.CopyTools.Client
       return page;
     }
 
-    private static UiSettingGroupPage CreateProfileSettingsPage()
+    private static UiSettingGroupPage CreateProgressSettingsPage()
     {
       UiSettingGroupPage page;
       UiSettingGroup group;
@@ -150,7 +148,7 @@ namespace Cyotek.CopyTools.Client
       return page;
     }
 
-    private static UiSettingGroupPage CreateLoggingSettingsPage()
+    private static UiSettingGroupPage CreateViewerSettingsPage()
     {
       UiSettingGroupPage page;
       UiSettingGroup group;
