@@ -564,9 +564,7 @@ namespace Cyotek.CopyTools.Client
 
     protected override void OnOptionDialogInitializing(OptionDialogInitializationEventArgs e)
     {
-      bool f = e.Name == Resources.OptionDialogName;
-
-      if (f)
+      if (e.Name == Resources.OptionDialogName)
       {
         ServiceManager.Current.AddService<UiSettingGroupPageCollection>(SettingsPageFactory.BuildSettingPages());
 
@@ -797,21 +795,21 @@ namespace Cyotek.CopyTools.Client
       }
     }
 
-    private void PreProcessProfileSet(ProfileSet profile)
+    private void PreProcessProfileSet(ProfileSet profiles)
     {
       bool preprocess;
 
-      preprocess = profile.FileVersion == new Version(1, 0, 0, 0);
+      preprocess = profiles.FileVersion == new Version(1, 0, 0, 0);
 
       if (preprocess && this.Settings.UseMultipleThreadsForScanning)
       {
         // Updates are deferred while flags change so that observers are notified once instead of
         // per profile. The finally block ends the deferral even if the loop throws.
-        IDeferredObservable deferred = profile.LockUpdates();
+        IDeferredObservable deferred = profiles.LockUpdates();
 
         try
         {
-          foreach (Profile item in profile)
+          foreach (Profile item in profiles)
           {
             if ((item.CopyFlags & CopyFlags.MultiThreadedDirectory) == 0)
             {
@@ -824,7 +822,7 @@ namespace Cyotek.CopyTools.Client
           deferred?.Dispose();
         }
 
-        profile.Save();
+        profiles.Save();
       }
     }
 
