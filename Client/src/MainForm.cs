@@ -313,7 +313,7 @@ namespace Cyotek.CopyTools.Client
 
     bool ICopyToolsApplication.IsBusy => this.IsBusy;
 
-    ProfileScheduler ICopyToolsApplication.ProfilerRunner
+    ProfileScheduler ICopyToolsApplication.ProfileScheduler
     {
       get { return this._profileScheduler; }
       // Handlers are moved from the old scheduler to the new one, so a replaced scheduler no
@@ -1309,7 +1309,7 @@ namespace Cyotek.CopyTools.Client
       // and the startup delay has passed.
       scheduler.Enabled = false;
       scheduler.Start();
-      ((ICopyToolsApplication)this).ProfilerRunner = scheduler;
+      ((ICopyToolsApplication)this).ProfileScheduler = scheduler;
     }
 
     private void LoadView()
@@ -1359,9 +1359,9 @@ namespace Cyotek.CopyTools.Client
         this._schedulerStatus = ProfileRunState.Starting;
 
         // The delay sleeps on a pool thread so the UI stays responsive. The continuation is
-        // marshalled back to the UI context because ScanScheduler sets Enabled, which raises UI
+        // marshalled back to the UI context because EnableScheduler sets Enabled, which raises UI
         // updates.
-        Task.Factory.StartNew(new Action(this.DelayStart)).ContinueWith(new Action<Task>(this.ScanScheduler), TaskScheduler.FromCurrentSynchronizationContext());
+        Task.Factory.StartNew(new Action(this.DelayStart)).ContinueWith(new Action<Task>(this.EnableScheduler), TaskScheduler.FromCurrentSynchronizationContext());
       }
 
       this.UpdateStatusBar();
@@ -1374,7 +1374,7 @@ namespace Cyotek.CopyTools.Client
       Thread.Sleep(this.Settings.StartupDelay * 1000);
     }
 
-    private void ScanScheduler(Task task)
+    private void EnableScheduler(Task task)
     {
       // The scheduler is enabled only if a profile set loaded and nothing is already running.
       // Enabling it raises EnabledChanged, which leads to OnIsSuspendedChanged.

@@ -98,7 +98,7 @@ namespace Cyotek.CopyTools.Client
     {
       base.OnFormInitialized(eventArgs);
 
-      ((ICopyToolsApplication)ServiceManager.Current.Application).ProfilerRunner.RunShutDownProfiles();
+      ((ICopyToolsApplication)ServiceManager.Current.Application).ProfileScheduler.RunShutDownProfiles();
     }
 
     protected override void OnLoad(EventArgs e)

@@ -92,7 +92,7 @@ namespace Cyotek.CopyTools.Tests.Client
       _form?.Dispose();
       _form = (MainForm)ServicesApplication.Start(typeof(MainForm), StartupMode.Normal, new CopyToolsAppSettings(), (Action)Delegate.CreateDelegate(typeof(Action), typeof(Program).GetMethod("ConfigureApplication", BindingFlags.NonPublic | BindingFlags.Static)));
       _form.Show();
-      WaitFor(() => App.ProfilerRunner.Enabled);
+      WaitFor(() => App.ProfileScheduler.Enabled);
     }
 
     private Profile AddProfile(string name)
@@ -208,7 +208,7 @@ namespace Cyotek.CopyTools.Tests.Client
       this.Start();
       _form.Width = 1400;
       Profile profile = this.AddProfile("Stop");
-      App.ProfilerRunner.StatusChanged += (sender, e) => stopped.WaitOne();
+      App.ProfileScheduler.StatusChanged += (sender, e) => stopped.WaitOne();
       Execute<RunProfileCommand>();
       ToolStripItem stop = this.ToolbarItems.Single(item => item.Text == "Stop &Copy");
       WaitFor(() => stop.Visible && !stop.IsOnOverflow);
@@ -226,7 +226,7 @@ namespace Cyotek.CopyTools.Tests.Client
       DateTime next = DateTime.Today.AddDays(2);
 
       Execute<SuspendToggleCommand>();
-      Assert.False(App.ProfilerRunner.Enabled);
+      Assert.False(App.ProfileScheduler.Enabled);
       Assert.Equal("Suspended", _form.StatusStrip.Items["toolStripStatusLabel1"].Text);
       Execute<ManualScheduleProfileCommand>();
       Assert.False(App.ProfileSet.CanAutomaticallyRun(profile));

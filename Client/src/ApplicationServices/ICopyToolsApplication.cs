@@ -4,7 +4,7 @@ namespace Cyotek.CopyTools.ApplicationServices
   {
     bool IsBusy { get; }
 
-    ProfileScheduler ProfilerRunner { get; set; }
+    ProfileScheduler ProfileScheduler { get; set; }
 
     ProfileSet ProfileSet { get; set; }
 

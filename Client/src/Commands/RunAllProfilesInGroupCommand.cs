@@ -12,7 +12,7 @@ namespace Cyotek.CopyTools.Commands
       {
         if (group == null || profile.Category == group)
         {
-          Application.ProfilerRunner.Enqueue(profile, QueueReason.Manual);
+          Application.ProfileScheduler.Enqueue(profile, QueueReason.Manual);
         }
       }
     }

@@ -19,7 +19,7 @@ namespace Cyotek.CopyTools.Commands
 
       if (ValueDialog.Ask("Run Manual Profile", profiles))
       {
-        Application.ProfilerRunner.Enqueue((Profile)profiles.SelectedItem, QueueReason.Manual);
+        Application.ProfileScheduler.Enqueue((Profile)profiles.SelectedItem, QueueReason.Manual);
       }
     }
 

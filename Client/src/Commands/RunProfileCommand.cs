@@ -11,7 +11,7 @@ namespace Cyotek.CopyTools.Commands
     {
       foreach (Profile profile in Application.SelectedProfiles.ToArray())
       {
-        Application.ProfilerRunner.Enqueue(profile, QueueReason.Manual);
+        Application.ProfileScheduler.Enqueue(profile, QueueReason.Manual);
       }
     }
   }

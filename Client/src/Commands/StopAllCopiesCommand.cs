@@ -9,6 +9,6 @@ namespace Cyotek.CopyTools.Commands
 
     public override string Text => "Stop &All Copies";
 
-    protected override void ExecuteCore() => Application.ProfilerRunner.CancelAll();
+    protected override void ExecuteCore() => Application.ProfileScheduler.CancelAll();
   }
 }

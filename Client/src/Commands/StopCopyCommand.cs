@@ -9,6 +9,6 @@ namespace Cyotek.CopyTools.Commands
 
     public override string Text => "Stop &Copy";
 
-    protected override void ExecuteCore() => Application.ProfilerRunner.CancelCurrent();
+    protected override void ExecuteCore() => Application.ProfileScheduler.CancelCurrent();
   }
 }
