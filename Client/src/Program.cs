@@ -33,7 +33,7 @@ namespace Cyotek.CopyTools.Client
 
       // Commands that need constructor arguments are added as instances here, before assembly
       // registration, because registering by type alone cannot supply the list view.
-      commandManager.Add(new ProgressBarCommand("Status") { Visible = false });
+      commandManager.Add(new ProgressBarCommand(Constants.STATUS_FILE_PROGRESS_KEY) { Visible = false });
       commandManager.Add(new ListViewEditCommand(lv));
       commandManager.Add(new ListViewViewTilesCommand(lv));
       commandManager.Add(new ListViewViewLargeIconsCommand(lv));
