@@ -26,17 +26,17 @@ namespace Cyotek.CopyTools.Client
       switch (exitMode)
       {
         case ExitMode.Restart:
-          this.radioButton1.Checked = true;
+          this.restartOption.Checked = true;
           break;
         case ExitMode.LogOff:
-          this.radioButton2.Checked = true;
+          this.logOffOption.Checked = true;
           break;
         case ExitMode.Shutdown:
-          this.radioButton3.Checked = true;
+          this.shutdownOption.Checked = true;
           break;
         case ExitMode.Exit:
         case ExitMode.StayOpen:
-          this.radioButton4.Checked = true;
+          this.stayOpenOption.Checked = true;
           break;
       }
     }
@@ -47,16 +47,16 @@ namespace Cyotek.CopyTools.Client
 
     public int Percent
     {
-      get { return this.progressBar1.Value; }
+      get { return this.progressBar.Value; }
       // ProgressBar rejects values outside its Minimum and Maximum, left at the default 0 to 100,
       // with an ArgumentOutOfRangeException.
-      set { this.progressBar1.Value = value; }
+      set { this.progressBar.Value = value; }
     }
 
     public string StatusText
     {
-      get { return this.label2.Text; }
-      set { this.label2.Text = value; }
+      get { return this.statusLabel.Text; }
+      set { this.statusLabel.Text = value; }
     }
 
     #endregion
@@ -73,15 +73,15 @@ namespace Cyotek.CopyTools.Client
       {
         this._close = true;
 
-        if (this.radioButton3.Checked)
+        if (this.shutdownOption.Checked)
         {
           Win32Interop.ShutdownComputer();
         }
-        else if (this.radioButton1.Checked)
+        else if (this.restartOption.Checked)
         {
           Win32Interop.RestartComputer();
         }
-        else if (this.radioButton2.Checked)
+        else if (this.logOffOption.Checked)
         {
           Win32Interop.LogOffComputer();
         }
@@ -105,11 +105,11 @@ namespace Cyotek.CopyTools.Client
     {
       base.OnLoad(e);
 
-      this.label2.Font = new Font(this.Font, FontStyle.Bold);
+      this.statusLabel.Font = new Font(this.Font, FontStyle.Bold);
 
       // Binds the two icon-only buttons to the stop-current-copy and stop-all-copies commands.
-      this.commandButton1.Attach(ServiceManager.Current.CommandManager[typeof(StopCopyCommand)]);
-      this.commandButton2.Attach(ServiceManager.Current.CommandManager[typeof(StopAllCopiesCommand)]);
+      this.stopCopyButton.Attach(ServiceManager.Current.CommandManager[typeof(StopCopyCommand)]);
+      this.stopAllButton.Attach(ServiceManager.Current.CommandManager[typeof(StopAllCopiesCommand)]);
     }
 
     protected override void Dispose(bool disposing)
@@ -128,15 +128,15 @@ namespace Cyotek.CopyTools.Client
     private bool _close;
     private IContainer components;
     private Label label1;
-    private Label label2;
-    private ProgressBar progressBar1;
+    private Label statusLabel;
+    private ProgressBar progressBar;
     private Windows.Forms.GroupBox groupBox1;
-    private RadioButton radioButton4;
-    private RadioButton radioButton2;
-    private RadioButton radioButton1;
-    private RadioButton radioButton3;
-    private Cyotek.ApplicationServices.Windows.Forms.CommandButton commandButton1;
-    private Cyotek.ApplicationServices.Windows.Forms.CommandButton commandButton2;
+    private RadioButton stayOpenOption;
+    private RadioButton logOffOption;
+    private RadioButton restartOption;
+    private RadioButton shutdownOption;
+    private Cyotek.ApplicationServices.Windows.Forms.CommandButton stopCopyButton;
+    private Cyotek.ApplicationServices.Windows.Forms.CommandButton stopAllButton;
 
     #endregion
 
@@ -145,15 +145,15 @@ namespace Cyotek.CopyTools.Client
     private void InitializeComponent()
     {
       this.label1 = new Label();
-      this.label2 = new Label();
-      this.progressBar1 = new ProgressBar();
+      this.statusLabel = new Label();
+      this.progressBar = new ProgressBar();
       this.groupBox1 = new Windows.Forms.GroupBox();
-      this.radioButton4 = new RadioButton();
-      this.radioButton2 = new RadioButton();
-      this.radioButton1 = new RadioButton();
-      this.radioButton3 = new RadioButton();
-      this.commandButton1 = new Cyotek.ApplicationServices.Windows.Forms.CommandButton();
-      this.commandButton2 = new Cyotek.ApplicationServices.Windows.Forms.CommandButton();
+      this.stayOpenOption = new RadioButton();
+      this.logOffOption = new RadioButton();
+      this.restartOption = new RadioButton();
+      this.shutdownOption = new RadioButton();
+      this.stopCopyButton = new Cyotek.ApplicationServices.Windows.Forms.CommandButton();
+      this.stopAllButton = new Cyotek.ApplicationServices.Windows.Forms.CommandButton();
       this.groupBox1.SuspendLayout();
       this.SuspendLayout();
       // 
@@ -166,30 +166,30 @@ namespace Cyotek.CopyTools.Client
       this.label1.TabIndex = 0;
       this.label1.Text = "Currently running shutdown profiles:";
       // 
-      // label2
+      // statusLabel
       // 
-      this.label2.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-      this.label2.AutoEllipsis = true;
-      this.label2.Location = new Point(12, 22);
-      this.label2.Name = "label2";
-      this.label2.Size = new Size(360, 13);
-      this.label2.TabIndex = 1;
+      this.statusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+      this.statusLabel.AutoEllipsis = true;
+      this.statusLabel.Location = new Point(12, 22);
+      this.statusLabel.Name = "statusLabel";
+      this.statusLabel.Size = new Size(360, 13);
+      this.statusLabel.TabIndex = 1;
       // 
-      // progressBar1
+      // progressBar
       // 
-      this.progressBar1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-      this.progressBar1.Location = new Point(12, 38);
-      this.progressBar1.Name = "progressBar1";
-      this.progressBar1.Size = new Size(360, 16);
-      this.progressBar1.TabIndex = 2;
+      this.progressBar.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+      this.progressBar.Location = new Point(12, 38);
+      this.progressBar.Name = "progressBar";
+      this.progressBar.Size = new Size(360, 16);
+      this.progressBar.TabIndex = 2;
       // 
       // groupBox1
       // 
       this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-      this.groupBox1.Controls.Add(this.radioButton4);
-      this.groupBox1.Controls.Add(this.radioButton2);
-      this.groupBox1.Controls.Add(this.radioButton1);
-      this.groupBox1.Controls.Add(this.radioButton3);
+      this.groupBox1.Controls.Add(this.stayOpenOption);
+      this.groupBox1.Controls.Add(this.logOffOption);
+      this.groupBox1.Controls.Add(this.restartOption);
+      this.groupBox1.Controls.Add(this.shutdownOption);
       this.groupBox1.Location = new Point(12, 60);
       this.groupBox1.Name = "groupBox1";
       this.groupBox1.Size = new Size(418, 118);
@@ -197,69 +197,69 @@ namespace Cyotek.CopyTools.Client
       this.groupBox1.TabStop = false;
       this.groupBox1.Text = "What action should take place when profiling is completed?";
       // 
-      // radioButton4
+      // stayOpenOption
       // 
-      this.radioButton4.AutoSize = true;
-      this.radioButton4.Location = new Point(6, 90);
-      this.radioButton4.Name = "radioButton4";
-      this.radioButton4.Size = new Size(99, 17);
-      this.radioButton4.TabIndex = 3;
-      this.radioButton4.Text = "Stay open to continue";
-      this.radioButton4.UseVisualStyleBackColor = true;
+      this.stayOpenOption.AutoSize = true;
+      this.stayOpenOption.Location = new Point(6, 90);
+      this.stayOpenOption.Name = "stayOpenOption";
+      this.stayOpenOption.Size = new Size(99, 17);
+      this.stayOpenOption.TabIndex = 3;
+      this.stayOpenOption.Text = "Stay open to continue";
+      this.stayOpenOption.UseVisualStyleBackColor = true;
       // 
-      // radioButton2
+      // logOffOption
       // 
-      this.radioButton2.AutoSize = true;
-      this.radioButton2.Location = new Point(6, 67);
-      this.radioButton2.Name = "radioButton2";
-      this.radioButton2.Size = new Size(62, 17);
-      this.radioButton2.TabIndex = 2;
-      this.radioButton2.Text = "Log off current user";
-      this.radioButton2.UseVisualStyleBackColor = true;
+      this.logOffOption.AutoSize = true;
+      this.logOffOption.Location = new Point(6, 67);
+      this.logOffOption.Name = "logOffOption";
+      this.logOffOption.Size = new Size(62, 17);
+      this.logOffOption.TabIndex = 2;
+      this.logOffOption.Text = "Log off current user";
+      this.logOffOption.UseVisualStyleBackColor = true;
       // 
-      // radioButton1
+      // restartOption
       // 
-      this.radioButton1.AutoSize = true;
-      this.radioButton1.Location = new Point(6, 44);
-      this.radioButton1.Name = "radioButton1";
-      this.radioButton1.Size = new Size(113, 17);
-      this.radioButton1.TabIndex = 1;
-      this.radioButton1.Text = "Restart PC";
-      this.radioButton1.UseVisualStyleBackColor = true;
+      this.restartOption.AutoSize = true;
+      this.restartOption.Location = new Point(6, 44);
+      this.restartOption.Name = "restartOption";
+      this.restartOption.Size = new Size(113, 17);
+      this.restartOption.TabIndex = 1;
+      this.restartOption.Text = "Restart PC";
+      this.restartOption.UseVisualStyleBackColor = true;
       // 
-      // radioButton3
+      // shutdownOption
       // 
-      this.radioButton3.AutoSize = true;
-      this.radioButton3.Checked = true;
-      this.radioButton3.Location = new Point(6, 21);
-      this.radioButton3.Name = "radioButton3";
-      this.radioButton3.Size = new Size(131, 17);
-      this.radioButton3.TabIndex = 0;
-      this.radioButton3.TabStop = true;
-      this.radioButton3.Text = "Shutdown PC";
-      this.radioButton3.UseVisualStyleBackColor = true;
+      this.shutdownOption.AutoSize = true;
+      this.shutdownOption.Checked = true;
+      this.shutdownOption.Location = new Point(6, 21);
+      this.shutdownOption.Name = "shutdownOption";
+      this.shutdownOption.Size = new Size(131, 17);
+      this.shutdownOption.TabIndex = 0;
+      this.shutdownOption.TabStop = true;
+      this.shutdownOption.Text = "Shutdown PC";
+      this.shutdownOption.UseVisualStyleBackColor = true;
       // 
-      // commandButton1
+      // stopCopyButton
       // 
-      this.commandButton1.AccessibleRole = AccessibleRole.PushButton;
-      this.commandButton1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.commandButton1.Location = new Point(378, 31);
-      this.commandButton1.Name = "commandButton1";
-      this.commandButton1.ShowCommandText = false;
-      this.commandButton1.Size = new Size(23, 23);
-      this.commandButton1.TabIndex = 5;
-      this.commandButton1.TextImageRelation = TextImageRelation.ImageBeforeText;
+      this.stopCopyButton.AccessibleRole = AccessibleRole.PushButton;
+      this.stopCopyButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+      this.stopCopyButton.Location = new Point(378, 31);
+      this.stopCopyButton.Name = "stopCopyButton";
+      this.stopCopyButton.ShowCommandText = false;
+      this.stopCopyButton.Size = new Size(23, 23);
+      this.stopCopyButton.TabIndex = 5;
+      this.stopCopyButton.TextImageRelation = TextImageRelation.ImageBeforeText;
       // 
-      // commandButton2
+      // stopAllButton
       // 
-      this.commandButton2.AccessibleRole = AccessibleRole.PushButton;
-      this.commandButton2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      this.commandButton2.Location = new Point(407, 31);
-      this.commandButton2.Name = "commandButton2";
-      this.commandButton2.ShowCommandText = false;
-      this.commandButton2.Size = new Size(23, 23);
-      this.commandButton2.TabIndex = 6;
-      this.commandButton2.TextImageRelation = TextImageRelation.ImageBeforeText;
+      this.stopAllButton.AccessibleRole = AccessibleRole.PushButton;
+      this.stopAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+      this.stopAllButton.Location = new Point(407, 31);
+      this.stopAllButton.Name = "stopAllButton";
+      this.stopAllButton.ShowCommandText = false;
+      this.stopAllButton.Size = new Size(23, 23);
+      this.stopAllButton.TabIndex = 6;
+      this.stopAllButton.TextImageRelation = TextImageRelation.ImageBeforeText;
       // 
       // RunShutdownProfilesDialog
       // 
@@ -267,11 +267,11 @@ namespace Cyotek.CopyTools.Client
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(442, 190);
       this.ControlBox = false;
-      this.Controls.Add(this.commandButton2);
-      this.Controls.Add(this.commandButton1);
+      this.Controls.Add(this.stopAllButton);
+      this.Controls.Add(this.stopCopyButton);
       this.Controls.Add(this.groupBox1);
-      this.Controls.Add(this.progressBar1);
-      this.Controls.Add(this.label2);
+      this.Controls.Add(this.progressBar);
+      this.Controls.Add(this.statusLabel);
       this.Controls.Add(this.label1);
       this.Name = "RunShutdownProfilesDialog";
       this.StartPosition = FormStartPosition.CenterScreen;
