@@ -1,5 +1,3 @@
-using Cyotek;
-
 namespace Cyotek.CopyTools.CommandLineInterface
 {
   /// <summary>
@@ -10,7 +8,7 @@ namespace Cyotek.CopyTools.CommandLineInterface
   {
     #region Fields
 
-    private string _name;
+    private string _profileName;
 
     private OutputFormat _outputFormat;
 
@@ -18,7 +16,7 @@ namespace Cyotek.CopyTools.CommandLineInterface
 
     private bool _summary;
 
-    private string _profileSetsFile;
+    private string _profileSetPath;
 
     #endregion
 
@@ -40,8 +38,8 @@ namespace Cyotek.CopyTools.CommandLineInterface
     [CommandLineArgument(Index = 1)]
     public string ProfileName
     {
-      get { return _name; }
-      set { _name = value; }
+      get { return _profileName; }
+      set { _profileName = value; }
     }
 
     [CommandLineArgument(Name = "format", ShortName = "f")]
@@ -71,8 +69,8 @@ namespace Cyotek.CopyTools.CommandLineInterface
     [CommandLineArgument(Name = "profileset", ShortName = "ps")]
     public string ProfileSetPath
     {
-      get { return _profileSetsFile; }
-      set { _profileSetsFile = value; }
+      get { return _profileSetPath; }
+      set { _profileSetPath = value; }
     }
 
     #endregion
