@@ -247,14 +247,14 @@ namespace Cyotek.CopyTools.CommandLineInterface
     /// Prints each failed result. GetBaseException reports the innermost cause rather than a
     /// wrapper exception.
     /// </summary>
-    private void Print(FileOperationResultCollection fileOperations)
+    private void Print(FileOperationResultCollection results)
     {
-      for (int i = 0; i < fileOperations.Count; i++)
+      for (int i = 0; i < results.Count; i++)
       {
         FileOperationResult result;
         FileOperation operation;
 
-        result = fileOperations[i];
+        result = results[i];
         operation = result.Operation;
         this.WriteLine(operation.Operation.GetEnumDescription(), this.GetColorForFileAction(operation));
         this.WriteLine(string.Format("    Source: {0}", operation.Source));
@@ -366,7 +366,6 @@ namespace Cyotek.CopyTools.CommandLineInterface
     private void PreviewTable(FileOperation operation, short[] widths)
     {
       string action;
-      int width;
       ConsoleColor foreground;
 
       action = operation.Operation.GetEnumDescription().PadRight(widths[0]);
@@ -375,14 +374,12 @@ namespace Cyotek.CopyTools.CommandLineInterface
       this.Write(action, foreground);
       this.Write(' ');
 
-      width = widths[1];
       // A null path is written as blanks, so the following columns stay aligned.
-      this.Write((operation.Source ?? string.Empty).PadRight(width));
+      this.Write((operation.Source ?? string.Empty).PadRight(widths[1]));
 
       this.Write(' ');
 
-      width = widths[2];
-      this.Write((operation.Destination ?? string.Empty).PadRight(width));
+      this.Write((operation.Destination ?? string.Empty).PadRight(widths[2]));
 
       this.Write(' ');
       this.Write(operation.Reason.GetEnumDescription().PadRight(widths[3]));
