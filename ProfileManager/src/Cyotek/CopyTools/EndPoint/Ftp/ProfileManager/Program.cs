@@ -39,9 +39,9 @@ namespace Cyotek.CopyTools.EndPoint.Ftp.ProfileManager
   {
     public static Form CreateProfileManagerDialog()
     {
-      var data = Path.Combine(ApplicationEnvironment.UserSettingsFolder, "Profiles");
+      var profilesFolder = Path.Combine(ApplicationEnvironment.UserSettingsFolder, "Profiles");
 
-      var form = new ProfileManagerDialog(data)
+      var form = new ProfileManagerDialog(profilesFolder)
       {
         Text = AssemblyHelpers.GetAssemblyTitle(),
         ShowIcon = true,
