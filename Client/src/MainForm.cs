@@ -974,7 +974,7 @@ namespace Cyotek.CopyTools.Client
 
           if (this.Settings.ShowCopyProgress)
           {
-            ((IProgressBarCommand)this.CommandManager[Constants.STATUS_FILE_PROGRESS_KEY]).Value = e.Percent;
+            ((IProgressBarCommand)this.CommandManager[CustomCommands.Progress]).Value = e.Percent;
           }
 
           if (this._shutDownDialog != null)
@@ -1091,7 +1091,7 @@ namespace Cyotek.CopyTools.Client
       bool busy;
 
       busy = this.IsBusy;
-      ((IAction)this.CommandManager[Constants.STATUS_FILE_PROGRESS_KEY]).Visible = busy && this.Settings.ShowCopyProgress;
+      ((IAction)this.CommandManager[CustomCommands.Progress]).Visible = busy && this.Settings.ShowCopyProgress;
       ((IAction)this.CommandManager[typeof(StopCopyCommand)]).Visible = busy;
       ((IAction)this.CommandManager[typeof(StopAllCopiesCommand)]).Visible = busy && this._profileScheduler.QueueLength > 0;
 
